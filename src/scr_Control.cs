@@ -251,6 +251,9 @@ public class scr_Control : MonoBehaviour
 		global.EXPLOSION_MASK = transform.Find("EXPLOSION_MASK").gameObject;
 		global.EXPLOSION_MASK.renderer.material.SetColor("_TintColor", new Color(0, 0, 0, 0));
 		
+		// The two speed-streak planes that the shield tints while it lasts.
+		global.WHOOSH = transform.Find("WHOOSH").gameObject;
+		
 		// characterSize times fontSize is 64 in both modes, so the text keeps its size on screen.
 		// The higher graphics setting only renders it at a higher resolution.
 		if (global.OPTIONS_GRAPHICS == enabled)

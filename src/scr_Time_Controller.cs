@@ -20,6 +20,14 @@ public class scr_Time_Controller : MonoBehaviour {
 		// Ratio is 1 at 30 fps and 2 at 15 fps, letting frame-based counters keep real-time pace.
 		global.FPS_RATIO = 30 / FPS;
 		global.FRAME_SPEED = 1 - global.SLOW_MOTION;
+		
+		// The first 90 frames are averaged; below 10 fps the notice that closes the game is shown once.
+		if (i < 90) {
+			i++;
+			global.FPS_AVERAGE += FPS / 90;
+			if (i == 90 && global.FPS_AVERAGE < 10 && global.FPS_MESSAGE == null)
+				global.FPS_MESSAGE = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_FPS_Message", typeof(GameObject)));
+		}
 	}
 	
 	public virtual void RESET_GAME() => Application.LoadLevel("Game");
