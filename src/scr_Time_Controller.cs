@@ -21,10 +21,10 @@ public class scr_Time_Controller : MonoBehaviour {
 		global.FPS_RATIO = 30 / FPS;
 		global.FRAME_SPEED = 1 - global.SLOW_MOTION;
 		
-		// The first 90 frames are averaged; below 10 fps the notice that closes the game is shown once.
+		// A running mean of the first 90 frames; below 10 fps the notice that closes the game is shown once.
 		if (i < 90) {
 			i++;
-			global.FPS_AVERAGE += FPS / 90;
+			global.FPS_AVERAGE += (FPS - global.FPS_AVERAGE) / i;
 			if (i == 90 && global.FPS_AVERAGE < 10 && global.FPS_MESSAGE == null)
 				global.FPS_MESSAGE = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_FPS_Message", typeof(GameObject)));
 		}
