@@ -25,6 +25,36 @@ public class scr_Alert : MonoBehaviour {
 	[HideInInspector]public string CHECK_A_TYPE = "";
 	[HideInInspector]public string CHECK_B_TYPE = "";
 
+	/// <summary>
+	/// Takes a free lane at random and moves the alert there; with all three lanes taken the alert
+	/// is dropped.
+	/// </summary>
+	void Start () {
+		FLASH_DURATION = 30;
+		EXTRA_DURATION = 15;
+		FLASH_SPEED = 6;
+		if (global.LANE1 && global.LANE2 && global.LANE3) {
+			Destroy(transform.parent.gameObject);
+			return;
+		}
+		while (LANE == 0 || (LANE == 1 && global.LANE1) || (LANE == 2 && global.LANE2) || (LANE == 3 && global.LANE3)) {
+			LANE = Mathf.Ceil(Random.value * 3);
+		}
+		if (LANE == 1) {
+			global.LANE1 = true;
+		}
+		else if (LANE == 2) {
+			global.LANE2 = true;
+		}
+		else {
+			global.LANE3 = true;
+		}
+		// Lanes 1 to 3 sit at x -25, 0 and 25.
+		Vector3 POSITION = transform.parent.position;
+		POSITION.x = (LANE - 2) * 25;
+		transform.parent.position = POSITION;
+	}
+
 	void Update () {
 		//If game not paused
 		if (global.PAUSE == 0) { //running

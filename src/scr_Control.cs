@@ -652,6 +652,20 @@ public class scr_Control : MonoBehaviour
 			
 			LERP_CAMERA();
 		}
+		else if (global.PAUSE == 3)
+		{
+			// The title-to-game move has ended: the arrows, the pause button and the money display
+			// that the title hid come back, and the run starts.
+			global.ARROW_LEFT.renderer.material.SetColor("_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.5f));
+			global.ARROW_RIGHT.renderer.material.SetColor("_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.5f));
+			global.BUTTON_PAUSE.transform.GetChild(0).transform.GetChild(0).renderer.material.SetColor("_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.5f));
+			global.MONEY_DISPLAY_COIN.renderer.material.SetColor("_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.5f));
+			Color MONEY_DISPLAY_TEXT_COLOR = ((TextMesh)global.MONEY_DISPLAY_TEXT.GetComponent(typeof(TextMesh))).color;
+			MONEY_DISPLAY_TEXT_COLOR.a = 1;
+			((TextMesh)global.MONEY_DISPLAY_TEXT.GetComponent(typeof(TextMesh))).color = MONEY_DISPLAY_TEXT_COLOR;
+			((TextMesh)global.MONEY_DISPLAY_TEXT.transform.GetChild(0).GetComponent(typeof(TextMesh))).color = MONEY_DISPLAY_TEXT_COLOR;
+			global.PAUSE = 0;
+		}
 		else if (global.PAUSE == 4)
 		{
 			if (LERP_FRAME == 0)

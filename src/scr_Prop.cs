@@ -33,6 +33,32 @@ public class scr_Prop : MonoBehaviour
 	{
 		bool LOCAL_BOOL_TRUE = true;	//Compiler Fix
 
+		//Move toward the player
+		if(global.PAUSE == 0)
+		{
+			Vector3 POSITION = transform.position;
+			POSITION.z += (global.SPEED + LOCAL_SPEED) * global.FRAME_SPEED * global.FPS_RATIO;
+			// Road pieces loop back by the five pieces' length; other props are gone once past.
+			if(LOOP == LOCAL_BOOL_TRUE && POSITION.z > 1260)
+			{
+				POSITION.z -= 1400;
+				//Tunnel length counts down by looped road pieces
+				if(global.TUNNEL_STATE == "ACTIVE")
+				{
+					global.TUNNEL_COUNT -= 1;
+					if(global.TUNNEL_COUNT == 0)
+					{
+						global.TUNNEL_STATE = "INACTIVE";
+						global.TUNNEL_LERP_STATE = "ENDING";
+						global.SOUND_TUNNEL.Stop();
+					}
+				}
+			}
+			else if(LOOP == false && POSITION.z > 1400)
+			Destroy(gameObject);
+			transform.position = POSITION;
+		}
+
 		//Player Lane whoosh
 		if(global.PAUSE >= 0 && WHOOSHABLE == LOCAL_BOOL_TRUE && CAUSED_WHOOSH == false && global.LANE != LANE)
 		if(transform.position.z >= -80 && global.OPTIONS_GRAPHICS == LOCAL_BOOL_TRUE)
