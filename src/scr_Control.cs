@@ -1270,6 +1270,17 @@ public class scr_Control : MonoBehaviour
 		Destroy(global.PLAYER_EXPLOSION);
 		Destroy(global.RED_MASK);
 		Destroy(global.SKULL);
+		// The finished run's world goes too, so the new spawner's is the only one.
+		Destroy(global.SPAWNER);
+		Destroy(global.TITLE);
+		Destroy(global.PROPS);
+		Destroy(global.COP);
+		Destroy(global.PLAYER);
+		Destroy(global.PIVOT_GAME);
+		Destroy(global.PIVOT_TITLE);
+		Destroy(global.PIVOT_TUNNEL);
+		Destroy(global.BACKGROUND);
+		Destroy(global.PREFS);
 		
 		global.SPAWNER = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Spawner", typeof(GameObject)));
 		global.PAUSE = 1;

@@ -101,6 +101,12 @@ public class scr_Player : MonoBehaviour
 			else
 			{
 				global.HEALTH -= 1;
+				//Death
+				if(global.HEALTH == 0)
+				{
+					DEATH(COLLISION.gameObject);
+					return;
+				}
 				WRECK(COLLISION.gameObject);
 				global.CAMERA.AddComponent(typeof(scr_Camera_Shake));
 				//Hurt Smoke
@@ -111,6 +117,38 @@ public class scr_Player : MonoBehaviour
 				}
 			}
 		}
+	}
+
+	/// <summary>
+	/// The fatal hit: the car becomes a wreck that places the death view, a hit truck drives on,
+	/// and the red mask, the skull and the death sequence start.
+	/// </summary>
+	public virtual void DEATH(GameObject OBSTACLE)
+	{
+		global.PAUSE = 4;
+		if(OBSTACLE.name == "Truck")
+		{
+			global.HIT_TRUCK = OBSTACLE;
+			global.HIT_TRUCK.rigidbody.velocity = new Vector3(0, 0, global.SPEED * 30);
+		}
+		else
+		WRECK(OBSTACLE);
+		global.PLAYER_EXPLOSION = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Player_Explosion", typeof(GameObject)), transform.position, Quaternion.identity);
+		global.PLAYER = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Scrap_Player", typeof(GameObject)), transform.position, Quaternion.identity);
+		global.PIVOT_DEATH = global.PLAYER.transform.Find("PIVOT_DEATH").gameObject;
+		global.RED_MASK = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Red_Mask", typeof(GameObject)));
+		global.RED_MASK.name = "RED_MASK";
+		global.RED_MASK.transform.parent = global.CAMERA.transform;
+		global.RED_MASK.transform.localPosition = global.CAMERA.transform.Find("PIVOT_EXIT_CONFIRM").transform.localPosition;
+		global.SKULL = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Skull", typeof(GameObject)));
+		global.SKULL.transform.parent = global.CAMERA.transform;
+		global.SKULL.transform.localPosition = global.CAMERA.transform.Find("PIVOT_EXIT_CONFIRM").transform.localPosition;
+		global.SOUND_DEATH.Play();
+		global.SOUND_DEATH_EXPLOSION.Play();
+		global.DEATH = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Death", typeof(GameObject)));
+		global.DEATH.transform.parent = global.CAMERA.transform;
+		global.DEATH.transform.localPosition = global.CAMERA.transform.Find("PIVOT_EXIT_CONFIRM").transform.localPosition;
+		Destroy(gameObject);
 	}
 
 	/// <summary>
