@@ -16,6 +16,7 @@ namespace UnityEngine
 		static readonly List<(Object target, float time)> doomed = new List<(Object, float)>();
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 		static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		internal static string pendingScene;
 		internal static bool quitting;
 
@@ -123,8 +124,10 @@ namespace UnityEngine
 		/// <summary>Calls a script's method by name, public or not; an exception is printed and the frame goes on.</summary>
 		static bool Call(MonoBehaviour b, string method, object[] args)
 		{
-			MethodInfo m = b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-				.FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= (args?.Length ?? 0));
+			var key = (b.GetType(), method, args?.Length ?? 0);
+			if (!methods.TryGetValue(key, out MethodInfo m))
+				methods[key] = m = b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length <= key.Item3);
 			if (m == null) return false;
 			try
 			{
