@@ -10,4 +10,12 @@ public class scr_Stats_Medal : MonoBehaviour {
 	
 	public scr_Stats_Medal() {
 	}
+	
+	public virtual void Start() {
+		TEXT = transform.Find("TEXT").gameObject;
+		MESH = transform.Find("MESH").gameObject;
+		
+		// Shows how many times the medal of this INDEX has been won.
+		((TextMesh)TEXT.GetComponent(typeof(TextMesh))).text = global.MEDAL_COUNT[(int)INDEX].ToString();
+	}
 }

@@ -103,4 +103,19 @@ public class OptionsStatsTests
 		Run.Do("key Escape", "wait 20");
 		Assert.Equal("Game", Player.Scene);
 	}
+
+	[Fact]
+	public void StatsShowsTheTopScoresAndEachMedalsCountThenGoesBack()
+	{
+		Run.New("SETUP=1", "SCORE1=900", "SCORE2=450", "SCORE3=120", "MEDAL_COUNT1=3", "MEDAL_COUNT2=1", "MEDAL_COUNT12=7");
+		Run.Do("wait 20", "tap BUTTON_STATS", "wait 20");
+		var shown = Run.Show();
+		Assert.Equal("Stats", shown[0]);
+		Assert.Contains("SCORES_TEXT: TOP SCORES", shown);
+		Assert.Equal("1 2 3 4 5", string.Join(" ", shown.Where(l => l.StartsWith("NUM: ")).Select(l => l.Substring(5))));
+		Assert.Equal("900 450 120 --- ---", string.Join(" ", shown.Where(l => l.StartsWith("SCORE: ")).Select(l => l.Substring(7))));
+		Assert.Equal("3 1 0 0 0 0 0 0 0 0 0 7", string.Join(" ", shown.Where(l => l.StartsWith("TEXT: ") && l != "TEXT: BACK").Select(l => l.Substring(6))));
+		Run.Do("tap BUTTON_BACK", "wait 20");
+		Assert.Contains("TEXT: BEST: 900", Run.Show());
+	}
 }
