@@ -155,7 +155,7 @@ public class global : MonoBehaviour {
 	[System.NonSerialized]public static float SHOP_CARS_AMOUNT = 17;
 	[System.NonSerialized]public static float SHOP_LIGHTS_AMOUNT = 10;
 	[System.NonSerialized]public static float SHOP_FOG_AMOUNT = 10;
-	[System.NonSerialized]public static float SHOP_MORE_AMOUNT = 5;
+	[System.NonSerialized]public static float SHOP_MORE_AMOUNT = 6;
 
 	[System.NonSerialized]public static float[] SHOP_CARS_PRICE;
 	[System.NonSerialized]public static float[] SHOP_LIGHTS_PRICE;

@@ -34,6 +34,58 @@ public class scr_Shop_Item : MonoBehaviour
 	public float LAST_RANDOM;
 
 	/// <summary>
+	/// Finds the design elements under SCALER and SCALER2 and takes STATE from the shop arrays of
+	/// this TYPE; the shop sets INDEX and TYPE when it makes the item, before this runs.
+	/// </summary>
+	public virtual void Start ()
+	{
+		SCALER = transform.Find("SCALER").gameObject;
+		SCALER2 = SCALER.transform.Find("SCALER2").gameObject;
+		IMAGE = SCALER2.transform.Find("IMAGE").gameObject;
+		TEXT = SCALER2.transform.Find("TEXT").gameObject;
+		TEXT2 = SCALER2.transform.Find("TEXT2").gameObject;
+		BORDER = SCALER2.transform.Find("BORDER").gameObject;
+		X1 = SCALER2.transform.Find("X1").gameObject;
+		X2 = SCALER2.transform.Find("X2").gameObject;
+		bool OWNED = false;
+		bool LOCKED = false;
+		float SELECTED = 0;
+		if(TYPE=="CARS")
+		{
+			OWNED = global.SHOP_CARS_OWNED[(int)INDEX];
+			LOCKED = global.SHOP_CARS_LOCKED[(int)INDEX];
+			SELECTED = global.SHOP_CARS_SELECTED;
+		}
+		else if(TYPE=="LIGHTS")
+		{
+			OWNED = global.SHOP_LIGHTS_OWNED[(int)INDEX];
+			LOCKED = global.SHOP_LIGHTS_LOCKED[(int)INDEX];
+			SELECTED = global.SHOP_LIGHTS_SELECTED;
+		}
+		else if(TYPE=="FOG")
+		{
+			OWNED = global.SHOP_FOG_OWNED[(int)INDEX];
+			LOCKED = global.SHOP_FOG_LOCKED[(int)INDEX];
+			SELECTED = global.SHOP_FOG_SELECTED;
+		}
+		// The "more" row has no owned or selected items; REFRESH_DISPLAY picks its labels by INDEX.
+		if(TYPE=="MORE")STATE = "MORE";
+		else if(OWNED)
+		{
+			if(INDEX==SELECTED)STATE = "SELECTED";
+			else STATE = "OWNED";
+		}
+		else if(LOCKED)STATE = "LOCKED";
+		else STATE = "UNOWNED";
+		REFRESH_DISPLAY();
+	}
+
+	public virtual void Update ()
+	{
+		REPOSITION();
+	}
+
+	/// <summary>
 	/// Places and scales this item by its distance from global.SHOP_OFFSET; items further than 3
 	/// slots away keep size 0.5.
 	/// </summary>
