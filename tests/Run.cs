@@ -25,6 +25,7 @@ static class Run
 		File.WriteAllLines(PrefsFile, prefs);
 		Environment.SetEnvironmentVariable("PLAYER_PREFS", PrefsFile);
 		Player.Reset();
+		StoreStandIn.PayForTests(false);
 		output = new StringWriter();
 		Console.SetOut(output);
 		Game.Boot();
