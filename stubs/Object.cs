@@ -85,6 +85,10 @@ namespace UnityEngine
 		{
 			var c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
+			// The engine serializes a script's public strings, so they start empty, not null.
+			if (c is MonoBehaviour)
+				foreach (var f in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
+					if (f.FieldType == typeof(string) && !f.IsNotSerialized && f.GetValue(c) == null) f.SetValue(c, "");
 			components.Add(c);
 			return c;
 		}
