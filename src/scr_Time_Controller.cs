@@ -25,7 +25,7 @@ public class scr_Time_Controller : MonoBehaviour {
 		if (i < 90) {
 			i++;
 			global.FPS_AVERAGE += (FPS - global.FPS_AVERAGE) / i;
-			if (i == 90 && global.FPS_AVERAGE < 10 && global.FPS_MESSAGE == null)
+			if (i == 90 && global.FPS_AVERAGE < 10)
 				global.FPS_MESSAGE = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_FPS_Message", typeof(GameObject)));
 		}
 	}
