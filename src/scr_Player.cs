@@ -136,19 +136,24 @@ public class scr_Player : MonoBehaviour
 		global.PLAYER_EXPLOSION = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Player_Explosion", typeof(GameObject)), transform.position, Quaternion.identity);
 		global.PLAYER = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Scrap_Player", typeof(GameObject)), transform.position, Quaternion.identity);
 		global.PIVOT_DEATH = global.PLAYER.transform.Find("PIVOT_DEATH").gameObject;
-		global.RED_MASK = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Red_Mask", typeof(GameObject)));
+		global.RED_MASK = ON_CAMERA("Prefabs/pfb_Red_Mask");
 		global.RED_MASK.name = "RED_MASK";
-		global.RED_MASK.transform.parent = global.CAMERA.transform;
-		global.RED_MASK.transform.localPosition = global.CAMERA.transform.Find("PIVOT_EXIT_CONFIRM").transform.localPosition;
-		global.SKULL = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Skull", typeof(GameObject)));
-		global.SKULL.transform.parent = global.CAMERA.transform;
-		global.SKULL.transform.localPosition = global.CAMERA.transform.Find("PIVOT_EXIT_CONFIRM").transform.localPosition;
+		global.SKULL = ON_CAMERA("Prefabs/pfb_Skull");
 		global.SOUND_DEATH.Play();
 		global.SOUND_DEATH_EXPLOSION.Play();
-		global.DEATH = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Death", typeof(GameObject)));
-		global.DEATH.transform.parent = global.CAMERA.transform;
-		global.DEATH.transform.localPosition = global.CAMERA.transform.Find("PIVOT_EXIT_CONFIRM").transform.localPosition;
+		global.DEATH = ON_CAMERA("Prefabs/pfb_Death");
 		Destroy(gameObject);
+	}
+
+	/// <summary>
+	/// A prefab in front of the camera, where the exit dialog sits.
+	/// </summary>
+	public virtual GameObject ON_CAMERA(string PREFAB)
+	{
+		GameObject NEW_OBJECT = (GameObject)Instantiate(Resources.Load(PREFAB, typeof(GameObject)));
+		NEW_OBJECT.transform.parent = global.CAMERA.transform;
+		NEW_OBJECT.transform.localPosition = global.CAMERA.transform.Find("PIVOT_EXIT_CONFIRM").transform.localPosition;
+		return NEW_OBJECT;
 	}
 
 	/// <summary>
