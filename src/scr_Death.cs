@@ -27,7 +27,7 @@ public class scr_Death : MonoBehaviour {
 
   void Start () {
     DEATH_TIMER = 0;
-    DURATION = 100;
+    DURATION = 120;
     MASK_ALPHA = 0.5f;
     START_FOG_COLOR = RenderSettings.fogColor;
     END_FOG_COLOR = global.FOG_COLOR_RED;

@@ -32,9 +32,11 @@ public class DeathTests
 		Run.Do("seed 1", "wait 20");
 		LoseARun(30);
 		Assert.NotNull(global.HIT_TRUCK);
-		Run.Do("wait 100");
+		Run.Do("wait 120");
 		Assert.Equal(5, global.PAUSE);
 		Assert.Equal(global.FOG_COLOR_RED, RenderSettings.fogColor);
+		Vector3 off = global.CAM_CONTROL.transform.position - global.PIVOT_DEATH.transform.position;
+		Assert.True(Mathf.Abs(off.x) + Mathf.Abs(off.y) + Mathf.Abs(off.z) < 0.01f, "the camera is short of the death pivot by " + off);
 		var shown = Run.Show();
 		Assert.Contains("DEATH_SCORE: " + global.SCORE, shown);
 		Assert.Contains("TEXT: BEST: " + global.SCORE, shown);
@@ -49,7 +51,7 @@ public class DeathTests
 		Run.New();
 		Run.Do("seed 1", "wait 20");
 		LoseARun(30);
-		Run.Do("wait 100", "tap DEATH_CONTINUE", "wait 5");
+		Run.Do("wait 120", "tap DEATH_CONTINUE", "wait 5");
 		int best = global.TOP_SCORES[1];
 		Assert.Equal(1, global.PAUSE);
 		Assert.Contains("TEXT: BEST: " + best, Run.Show());
@@ -60,7 +62,7 @@ public class DeathTests
 			Assert.Equal(0, Count(none));
 		LoseARun(60);
 		Assert.True(global.SCORE > 60);
-		Run.Do("wait 100", "tap RED_MASK", "wait 5");
+		Run.Do("wait 120", "tap RED_MASK", "wait 5");
 		Assert.Equal(1, global.PAUSE);
 		Assert.Equal(1, Count("SPAWNER(Clone)"));
 		Assert.Equal(0, Count("COP(Clone)"));
@@ -72,7 +74,7 @@ public class DeathTests
 		Run.New();
 		Run.Do("seed 1", "wait 20");
 		LoseARun(10);
-		Run.Do("wait 100");
+		Run.Do("wait 120");
 		string pressed = Run.Do("tap BUTTON_LEADERBOARDS");
 		Assert.Contains("play services: sign-in refused", pressed);
 		Run.Do("wait 60");
@@ -82,7 +84,7 @@ public class DeathTests
 		Run.New();
 		Run.Do("seed 1", "wait 20");
 		LoseARun(10);
-		Run.Do("wait 100", "tap MONEY_DISPLAY", "wait 20");
+		Run.Do("wait 120", "tap MONEY_DISPLAY", "wait 20");
 		Assert.Equal("Shop", Player.Scene);
 	}
 
@@ -95,7 +97,7 @@ public class DeathTests
 		foreach (int frames in new[] { 60, 200, 120 })
 		{
 			LoseARun(frames);
-			interstitials += Run.Do("wait 100", "tap DEATH_CONTINUE", "wait 5").Split("show interstitial").Length - 1;
+			interstitials += Run.Do("wait 120", "tap DEATH_CONTINUE", "wait 5").Split("show interstitial").Length - 1;
 		}
 		Assert.Equal(3, interstitials);
 		var top = global.TOP_SCORES.Skip(1).ToArray();
@@ -119,7 +121,7 @@ public class DeathTests
 		LoseARun(10);
 		global.TOP_SCORES = new[] { 0, 900, 500, 300, 200, 100 };
 		global.SCORE = score;
-		Run.Do("wait 100");
+		Run.Do("wait 120");
 		Assert.Equal(expected, global.TOP_SCORES.Skip(1));
 		Assert.Equal(record, Run.Show().Contains("DEATH_NEW_RECORD: NEW RECORD"));
 	}
