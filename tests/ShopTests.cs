@@ -35,6 +35,22 @@ public class ShopTests
 	}
 
 	[Fact]
+	public void APurchasesShineWaitsStepsThroughItsSheetAndIsGone()
+	{
+		Shop("SETUP=1", "MONEY=500");
+		Run.Do("tap ITEM_MASK_RIGHT1", "wait 30", "tap ITEM_MASK", "tap BUTTON_YES");
+		Material sheet = GameObject.Find("SHINE(Clone)").transform.Find("MESH").renderer.material;
+		Run.Do("wait 10");
+		Assert.Equal(0, sheet.GetTextureOffset("_MainTex").x);
+		Run.Do("wait 2");
+		Assert.Equal(1 / scr_Shop_Shine.FRAMES, sheet.GetTextureOffset("_MainTex").x);
+		Run.Do("wait 13");
+		Assert.Equal(7 / scr_Shop_Shine.FRAMES, sheet.GetTextureOffset("_MainTex").x);
+		Run.Do("wait 1");
+		Assert.Null(GameObject.Find("SHINE(Clone)"));
+	}
+
+	[Fact]
 	public void WithoutCoinsACarSaysNotEnoughAndOkCloses()
 	{
 		Shop();
