@@ -35,6 +35,9 @@ public class TitleTests
 		Run.Do("wait 20", "key Escape");
 		Assert.Contains("TEXT: QUIT THE GAME?", Run.Show());
 		Assert.Equal(-2, global.PAUSE);
+		Assert.True(global.EXIT_CONFIRM.transform.localScale.y < 1);
+		Run.Do("wait 10");
+		Assert.Equal(1, global.EXIT_CONFIRM.transform.localScale.y);
 		Run.Do("tap BUTTON_NO");
 		Assert.DoesNotContain("TEXT: QUIT THE GAME?", Run.Show());
 		Assert.Equal(1, global.PAUSE);
