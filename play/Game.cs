@@ -38,9 +38,10 @@ public static class Game
 			case "key": Device.Key(words[1]); break;
 			case "fps": Device.Fps(int.Parse(words[1])); break;
 			case "seed": Device.Seed(int.Parse(words[1])); break;
+			case "tilt": Device.Tilt(float.Parse(words[1]), float.Parse(words[2])); break;
 			case "show": foreach (string shown in Device.Show()) Console.WriteLine(shown); break;
 			case "quit": Application.Quit(); break;
-			default: Console.WriteLine("commands: wait N, tap NAME, drag NAME DX, key NAME, fps N, seed N, show, quit"); break;
+			default: Console.WriteLine("commands: wait N, tap NAME, drag NAME DX, key NAME, fps N, seed N, tilt X Y, show, quit"); break;
 		}
 		if (!Player.Quitting) return true;
 		Console.WriteLine("quit");

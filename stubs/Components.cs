@@ -144,15 +144,15 @@ namespace UnityEngine
 
 	public enum KeyCode { Escape }
 
-	// Fed by the device: mouse button 0 and keys by name. The phone lies flat, so no acceleration.
+	// Fed by the device: mouse button 0, keys by name and the acceleration that it reports.
 	public static class Input
 	{
 		internal static bool mouseDown, mouseHeld, mouseUp;
-		internal static Vector3 pointer;
+		internal static Vector3 pointer, tilt;
 		internal static readonly HashSet<string> keysDown = new HashSet<string>(), keysHeld = new HashSet<string>(), keysUp = new HashSet<string>();
 
 		public static Vector3 mousePosition { get { return pointer; } }
-		public static Vector3 acceleration { get { return Vector3.zero; } }
+		public static Vector3 acceleration { get { return tilt; } }
 		public static bool anyKey { get { return keysHeld.Count > 0 || mouseHeld; } }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }

@@ -1,5 +1,5 @@
 // Plain stand-in for the phone: a touch screen whose pointer is over a named collider, keys,
-// a frame rate and the seed of Random.value. Each call runs the frames it needs.
+// a frame rate, the seed of Random.value and the tilt. Each call runs the frames it needs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,6 +67,8 @@ namespace UnityEngine
 		public static void Fps(int framesPerSecond) { Time.deltaTime = 1f / framesPerSecond; }
 
 		public static void Seed(int seed) { Random.generator = new System.Random(seed); }
+
+		public static void Tilt(float x, float y) { Input.tilt = new Vector3(x, y, 0); }
 
 		/// <summary>The scene's name, then each live TextMesh whose colour alpha is above 0, as NAME: text.</summary>
 		public static List<string> Show()

@@ -32,7 +32,7 @@ namespace UnityEngine
 			pendingScene = null; quitting = false; Scene = null;
 			Time.time = 0; Time.deltaTime = 1 / 30f;
 			Random.generator = new System.Random();
-			Input.pointer = Vector3.zero; Device.target = null;
+			Input.pointer = Input.tilt = Vector3.zero; Device.target = null;
 			Input.mouseDown = Input.mouseHeld = Input.mouseUp = false;
 			Input.keysDown.Clear(); Input.keysHeld.Clear(); Input.keysUp.Clear();
 			AudioListener.pause = false;

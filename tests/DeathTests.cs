@@ -138,6 +138,19 @@ public class DeathTests
 	}
 
 	[Fact]
+	public void TiltingTheDeviceMovesTheCameraInARunAndTheSkullInTheDeathMenu()
+	{
+		Run.New();
+		Run.Do("seed 1", "wait 20", "tilt 0.5 0");
+		LoseARun(30);
+		Assert.Equal(-2.4f, global.CAMERA.transform.GetChild(0).localPosition.x, 3);
+		Run.Do("tilt 0 0", "wait 120");
+		Assert.Equal(0, global.SKULL.transform.localPosition.x);
+		Run.Do("tilt 0.5 0", "wait 60");
+		Assert.Equal(5, global.SKULL.transform.localPosition.x, 3);
+	}
+
+	[Fact]
 	public void EscapeDuringTheDeathMoveFreezesTheHitTruckUntilClosed()
 	{
 		Run.New();
