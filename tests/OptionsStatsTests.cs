@@ -7,8 +7,7 @@ public class OptionsStatsTests
 {
 	static void OpenOptions(params string[] prefs)
 	{
-		Run.New(prefs);
-		Run.Do("wait 20", "tap BUTTON_OPTIONS", "wait 20");
+		Run.Open("BUTTON_OPTIONS", prefs);
 		Assert.Equal("Options", Player.Scene);
 	}
 
@@ -107,8 +106,7 @@ public class OptionsStatsTests
 	[Fact]
 	public void StatsShowsTheTopScoresAndEachMedalsCountThenGoesBack()
 	{
-		Run.New("SETUP=1", "SCORE1=900", "SCORE2=450", "SCORE3=120", "MEDAL_COUNT1=3", "MEDAL_COUNT2=1", "MEDAL_COUNT12=7");
-		Run.Do("wait 20", "tap BUTTON_STATS", "wait 20");
+		Run.Open("BUTTON_STATS", "SETUP=1", "SCORE1=900", "SCORE2=450", "SCORE3=120", "MEDAL_COUNT1=3", "MEDAL_COUNT2=1", "MEDAL_COUNT12=7");
 		var shown = Run.Show();
 		Assert.Equal("Stats", shown[0]);
 		Assert.Contains("SCORES_TEXT: TOP SCORES", shown);

@@ -31,6 +31,13 @@ static class Run
 		Game.Boot();
 	}
 
+	/// <summary>Starts a new game with these prefs and taps the title's BUTTON, which opens a scene.</summary>
+	public static void Open(string button, params string[] prefs)
+	{
+		New(prefs);
+		Do("wait 20", "tap " + button, "wait 20");
+	}
+
 	/// <summary>Runs typed commands and returns what they printed.</summary>
 	public static string Do(params string[] commands)
 	{

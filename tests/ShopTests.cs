@@ -6,8 +6,7 @@ public class ShopTests
 {
 	static void Shop(params string[] prefs)
 	{
-		Run.New(prefs);
-		Run.Do("wait 20", "tap BUTTON_SHOP", "wait 20");
+		Run.Open("BUTTON_SHOP", prefs);
 	}
 
 	static scr_Shop_Item Item(int index) { return global.SHOP_ITEM_ARRAY[index].GetComponent<scr_Shop_Item>(); }

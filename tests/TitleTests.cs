@@ -72,8 +72,7 @@ public class TitleTests
 		Assert.Equal("Game", Player.Scene);
 		Run.Do("wait 10");
 		Assert.Equal("Options", Player.Scene);
-		Run.New();
-		Run.Do("wait 20", "tap BUTTON_SHOP", "wait 20");
+		Run.Open("BUTTON_SHOP");
 		Assert.Equal("Shop", Player.Scene);
 	}
 
