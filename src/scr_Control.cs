@@ -1059,15 +1059,6 @@ public class scr_Control : MonoBehaviour
 					LERP_STEP_Z_ROTATION = ((LERP_ROTATION_Z / 2) * Mathf.Cos((LERP_TIME / (LERP_DURATION / global.PI)) + global.PI)) + (LERP_ROTATION_Z / 2);
 				}
 			}
-			// With both smooth flags set, this half-cosine runs from 0 at t=0 through half the
-			// distance at t=D/2 to the full distance at t=D. With a distance of 100 and D of 4,
-			// t=2 gives 50 and t=4 gives 100.
-			LERP_STEP_X_DISTANCE = ((LERP_DISTANCE_X / 2) * Mathf.Cos((LERP_TIME / (LERP_DURATION / global.PI)) + global.PI)) + (LERP_DISTANCE_X / 2);
-			LERP_STEP_Y_DISTANCE = ((LERP_DISTANCE_Y / 2) * Mathf.Cos((LERP_TIME / (LERP_DURATION / global.PI)) + global.PI)) + (LERP_DISTANCE_Y / 2);
-			LERP_STEP_Z_DISTANCE = ((LERP_DISTANCE_Z / 2) * Mathf.Cos((LERP_TIME / (LERP_DURATION / global.PI)) + global.PI)) + (LERP_DISTANCE_Z / 2);
-			LERP_STEP_X_ROTATION = ((LERP_ROTATION_X / 2) * Mathf.Cos((LERP_TIME / (LERP_DURATION / global.PI)) + global.PI)) + (LERP_ROTATION_X / 2);
-			LERP_STEP_Y_ROTATION = ((LERP_ROTATION_Y / 2) * Mathf.Cos((LERP_TIME / (LERP_DURATION / global.PI)) + global.PI)) + (LERP_ROTATION_Y / 2);
-			LERP_STEP_Z_ROTATION = ((LERP_ROTATION_Z / 2) * Mathf.Cos((LERP_TIME / (LERP_DURATION / global.PI)) + global.PI)) + (LERP_ROTATION_Z / 2);
 			// The sums kept in LERP_DELTA_* are subtracted here, so each LERP_STEP_* becomes only
 			// this frame's increment rather than the total offset from the start.
 			LERP_STEP_X_DISTANCE -= LERP_DELTA_X_DISTANCE;
