@@ -23,7 +23,13 @@ public class RunTests
 	[Fact]
 	public void StartMovesToTheGameTheScoreRisesEachFrameAndTheCopFollows()
 	{
-		StartRun(1);
+		Run.New();
+		Run.Do("seed 1", "wait 20", "tap BUTTON_START", "wait 60");
+		// Halfway through the title-to-game move, which eases out only, the camera is past half way.
+		float moved = (1500 - global.CAM_CONTROL.transform.position.z) / 200;
+		Assert.InRange(moved, 0.69f, 0.72f);
+		Run.Do("wait 65");
+		Assert.Equal(0, global.PAUSE);
 		float score = global.SCORE;
 		Run.Do("wait 1");
 		Assert.Equal(score + 1, global.SCORE);
