@@ -176,7 +176,6 @@ void  Start (){
 			@global.TITLE_BEST_MEDAL.AddComponent(typeof(scr_Medal_Set));
 			@global.TITLE_BEST_MEDAL.GetComponent<scr_Medal_Set>().VALUE = @global.TOP_SCORES[1];
 		}
-		@global.TITLE_BEST_MEDAL.AddComponent("scr_Medal_Set");
 		@global.TITLE_MONEY = @global.BUTTON_SHOP.transform.GetChild(0).transform.Find("TEXT").gameObject;
 		((TextMesh)@global.TITLE_MONEY.GetComponent(typeof(TextMesh))).text = "SHOP:  " + @global.MONEY.ToString();
 		@global.TITLE_MONEY_SHADOW = @global.TITLE_MONEY.transform.GetChild(0).gameObject;

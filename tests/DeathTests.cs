@@ -135,6 +135,9 @@ public class DeathTests
 			Run.Do("wait 20");
 			Assert.Equal(medal, global.TITLE_BEST_MEDAL.GetComponent<scr_Medal_Set>().INDEX);
 		}
+		Run.New();
+		Run.Do("wait 20");
+		Assert.Null(global.TITLE_BEST_MEDAL.GetComponent<scr_Medal_Set>());
 	}
 
 	[Fact]
