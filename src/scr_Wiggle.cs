@@ -36,21 +36,21 @@ public class scr_Wiggle : MonoBehaviour {
 				// The phase grows by SPEED/100 per frame, scaled by FPS_RATIO; speed 10 adds 0.1.
 				X_COUNT = X_COUNT + X_SPEED / 100 * global.FPS_RATIO;
 				// Needs a parent. Offset is AMOUNT/100, so 50 gives ±0.5.
-				newX = (transform.parent.position.x - Mathf.Cos(X_COUNT) * (X_AMOUNT / 100)) * global.FRAME_SPEED;
+				newX = transform.parent.position.x - Mathf.Cos(X_COUNT) * (X_AMOUNT / 100) * global.FRAME_SPEED;
 				positionX = transform.position;
 				positionX.x = newX;
 				transform.position = positionX;
 			}
 			if (Y_AMOUNT != 0) {
 				Y_COUNT = Y_COUNT + Y_SPEED / 100 * global.FPS_RATIO;
-				newY = (transform.parent.position.y - Mathf.Cos(Y_COUNT) * (Y_AMOUNT / 100)) * global.FRAME_SPEED;
+				newY = transform.parent.position.y - Mathf.Cos(Y_COUNT) * (Y_AMOUNT / 100) * global.FRAME_SPEED;
 				positionY = transform.position;
 				positionY.y = newY;
 				transform.position = positionY;
 			}
 			if (Z_AMOUNT != 0) {
 				Z_COUNT = Z_COUNT + Z_SPEED / 100 * global.FPS_RATIO;
-				newZ = (transform.parent.position.z - Mathf.Cos(Z_COUNT) * (Z_AMOUNT / 100)) * global.FRAME_SPEED;
+				newZ = transform.parent.position.z - Mathf.Cos(Z_COUNT) * (Z_AMOUNT / 100) * global.FRAME_SPEED;
 				positionZ = transform.position;
 				positionZ.z = newZ;
 				transform.position = positionZ;

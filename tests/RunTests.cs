@@ -168,7 +168,10 @@ public class RunTests
 		Run.Do("wait 30");
 		Assert.Equal(score, global.SCORE);
 		Assert.Equal(z, GameObject.Find("Car").transform.position.z);
-		Run.Do("tap ARROW_LEFT", "wait 1");
+		Run.Do("tap ARROW_LEFT");
+		// The resumed frame wiggles the car's body around the car, not around the world's origin.
+		Assert.InRange(global.PLAYER_WIGGLE.transform.position.y - global.PLAYER.transform.position.y, -0.8f, 0.8f);
+		Run.Do("wait 1");
 		Assert.Equal(0, global.PAUSE);
 		Assert.True(GameObject.Find("Car").transform.position.z > z);
 		Assert.False(smoke.isPaused);
