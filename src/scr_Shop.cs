@@ -1008,8 +1008,8 @@ public class scr_Shop : MonoBehaviour
                 ACTION = string.Empty;
             }
             // Escape closes an open dialog first. It leaves the shop only when no dialog is open.
-            // GetKey is true on every frame the key is held.
-            if (Input.GetKey(KeyCode.Escape))
+            // Only the frame the key goes down counts, so one press does one of the two.
+            if (Input.GetKeyDown(KeyCode.Escape))
                 if (CONFIRM_MENU_STATE == "NONE")
                     BACK_FADE();
                 else

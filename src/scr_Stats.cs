@@ -158,8 +158,8 @@ public class scr_Stats : MonoBehaviour {
 			}
 		}
 	
-		// Escape triggers the fade each frame it is held.
-		if (Input.GetKey(KeyCode.Escape)) BACK_FADE();
+		// Escape triggers the fade once; PAUSE 8 stops it while the fade runs.
+		if (global.PAUSE != 8 && Input.GetKey(KeyCode.Escape)) BACK_FADE();
 	}
 	
 	public virtual RaycastHit GET_RAY_HITS() {
