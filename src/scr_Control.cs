@@ -1119,7 +1119,10 @@ public class scr_Control : MonoBehaviour
 		RAY = camera.ScreenPointToRay(Input.mousePosition);
 				RAY_HITS = Physics.RaycastAll(RAY, 1000);
 		// Callers must check RAY_CHECK first. An empty hit array would make this index fail.
-		return RAY_HITS[0];
+		// RaycastAll lists hits in no set order, so the nearest, the one in front, is taken.
+		RaycastHit NEAREST = RAY_HITS[0];
+		foreach (RaycastHit RAY_HIT in RAY_HITS) if (RAY_HIT.distance < NEAREST.distance) NEAREST = RAY_HIT;
+		return NEAREST;
 	}
 
 	public virtual bool RAY_CHECK()

@@ -40,7 +40,7 @@ public class scr_FPS_Message : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
   
-    if(Input.GetMouseButton(0))
+    if(Input.GetMouseButton(0) && RAY_CHECK())
     {
       HIT = GET_RAY_HITS();
       HIT_START = HIT.point;
@@ -52,7 +52,7 @@ public class scr_FPS_Message : MonoBehaviour {
         BUTTON_MASK.renderer.material.SetColor("_TintColor", new Color(1, 1, 1, 0));
     }
     
-    if(Input.GetMouseButtonUp(0))
+    if(Input.GetMouseButtonUp(0) && RAY_CHECK())
     {
       HIT = GET_RAY_HITS();
       HIT_START = HIT.point;
@@ -69,8 +69,17 @@ public class scr_FPS_Message : MonoBehaviour {
     RAY = camera.ScreenPointToRay(Input.mousePosition);
     RAY_HITS = Physics.RaycastAll(RAY, 1000);
     
-    // RaycastAll returns hits in no guaranteed order, so element zero is just one hit. With no hit
-    // the array is empty and this index throws.
-    return RAY_HITS[0];
+    // RaycastAll returns hits in no guaranteed order, so the nearest is taken. Update calls this
+    // only after RAY_CHECK, as an empty array cannot be indexed.
+    RaycastHit NEAREST = RAY_HITS[0];
+    foreach (RaycastHit RAY_HIT in RAY_HITS) if (RAY_HIT.distance < NEAREST.distance) NEAREST = RAY_HIT;
+    return NEAREST;
+  }
+  
+  public bool RAY_CHECK()
+  {
+    RAY = camera.ScreenPointToRay(Input.mousePosition);
+    RAY_HITS = Physics.RaycastAll(RAY, 1000);
+    return RAY_HITS.Length > 0;
   }
 }

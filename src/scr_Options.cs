@@ -75,14 +75,14 @@ public  class scr_Options : MonoBehaviour
 	/// </summary>
 	public  void  Update (){
 		if (@global.PAUSE == 10) {
-			if (Input.GetMouseButtonDown(0)) {
+			if (Input.GetMouseButtonDown(0) && RAY_CHECK()) {
 				HIT = GET_RAY_HITS();
 				if (HIT.collider.name == "BUTTON_BACK") BUTTON_BACK.transform.GetChild(0).transform.localScale = new Vector3(0.95f, 0.95f, 0.95f);
 				if (HIT.collider.name == "BUTTON_RESTORE") BUTTON_RESTORE.transform.GetChild(0).transform.localScale = new Vector3(0.95f, 0.95f, 0.95f);
 			}
 			// While the button is held, only the control under the pointer is highlighted.
 			// Dragging off a control clears its highlight.
-			if (Input.GetMouseButton(0)) {
+			if (Input.GetMouseButton(0) && RAY_CHECK()) {
 				HIT = GET_RAY_HITS();
 				if (HIT.collider.name == "BUTTON_BACK") BUTTON_BACK.transform.GetChild(0).transform.localScale = new Vector3(0.95f, 0.95f, 0.95f); else BUTTON_BACK.transform.GetChild(0).transform.localScale = new Vector3(1, 1, 1);
 				if (HIT.collider.name == "BUTTON_SOUNDS") BUTTON_SOUNDS.transform.Find("MESH").renderer.material.SetColor("_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.2f)); else BUTTON_SOUNDS.transform.Find("MESH").renderer.material.SetColor("_TintColor", new Color(0.5f, 0.5f, 0.5f, 0));
@@ -92,7 +92,7 @@ public  class scr_Options : MonoBehaviour
 			}
 			// An action fires on release, and only for the control the pointer is over at that
 			// moment.
-			if (Input.GetMouseButtonUp(0)) {
+			if (Input.GetMouseButtonUp(0) && RAY_CHECK()) {
 				HIT = GET_RAY_HITS();
 				if (HIT.collider.name == "BUTTON_BACK") {
 					BUTTON_BACK.transform.GetChild(0).transform.localScale = new Vector3(1, 1, 1);
@@ -166,17 +166,17 @@ public  class scr_Options : MonoBehaviour
 			if (Input.GetKey(KeyCode.Escape)) BACK_FADE();
 		}
 			else if (@global.PAUSE == 12) {
-			if (Input.GetMouseButtonDown(0)) {
+			if (Input.GetMouseButtonDown(0) && RAY_CHECK()) {
 				HIT = GET_RAY_HITS();
 				if (HIT.collider.name == "BUTTON_YES") RESTORE_CONFIRM.transform.Find("BUTTON_YES").transform.GetChild(0).transform.localScale = new Vector3(0.95f, 0.95f, 0.95f); else if (HIT.collider.name == "BUTTON_NO") RESTORE_CONFIRM.transform.Find("BUTTON_NO").transform.GetChild(0).transform.localScale = new Vector3(0.95f, 0.95f, 0.95f); else if (HIT.collider.name == "BUTTON_OK") RESTORE_CONFIRM.transform.Find("BUTTON_OK").transform.GetChild(0).transform.localScale = new Vector3(0.95f, 0.95f, 0.95f);
 			}
-			if (Input.GetMouseButton(0)) {
+			if (Input.GetMouseButton(0) && RAY_CHECK()) {
 				HIT = GET_RAY_HITS();
 				if (HIT.collider.name == "BUTTON_YES") RESTORE_CONFIRM.transform.Find("BUTTON_YES").transform.GetChild(0).transform.localScale = new Vector3(0.95f, 0.95f, 0.95f); else RESTORE_CONFIRM.transform.Find("BUTTON_YES").transform.GetChild(0).transform.localScale = new Vector3(1, 1, 1);
 				if (HIT.collider.name == "BUTTON_NO") RESTORE_CONFIRM.transform.Find("BUTTON_NO").transform.GetChild(0).transform.localScale = new Vector3(0.95f, 0.95f, 0.95f); else RESTORE_CONFIRM.transform.Find("BUTTON_NO").transform.GetChild(0).transform.localScale = new Vector3(1, 1, 1);
 				if (HIT.collider.name == "BUTTON_OK") RESTORE_CONFIRM.transform.Find("BUTTON_OK").transform.GetChild(0).transform.localScale = new Vector3(0.95f, 0.95f, 0.95f); else RESTORE_CONFIRM.transform.Find("BUTTON_OK").transform.GetChild(0).transform.localScale = new Vector3(1, 1, 1);
 			}
-			if (Input.GetMouseButtonUp(0)) {
+			if (Input.GetMouseButtonUp(0) && RAY_CHECK()) {
 				HIT = GET_RAY_HITS();
 				if (HIT.collider.name == "BUTTON_YES") {
 					// Moves YES and NO to x = -16 and OK to x = 0. This swaps the question layout
@@ -217,10 +217,20 @@ public  class scr_Options : MonoBehaviour
 	public  RaycastHit  GET_RAY_HITS (){
 		RAY = camera.ScreenPointToRay(Input.mousePosition);
 		RAY_HITS = Physics.RaycastAll(RAY, (float)300);
-		// Only the first element of RaycastAll is used, and RaycastAll does not return hits in
-		// distance order. With no collider within 300 units the array is empty and indexing it
-		// throws.
-		return (RaycastHit)RAY_HITS[0];
+		// RaycastAll does not return hits in distance order, so the nearest is taken. Update calls
+		// this only after RAY_CHECK, as an empty array cannot be indexed.
+		RaycastHit NEAREST = RAY_HITS[0];
+		foreach (RaycastHit RAY_HIT in RAY_HITS) if (RAY_HIT.distance < NEAREST.distance) NEAREST = RAY_HIT;
+		return NEAREST;
+	}
+	
+	/// <summary>
+	/// True when the ray from the pointer hits a collider within 300 units.
+	/// </summary>
+	public  bool  RAY_CHECK (){
+		RAY = camera.ScreenPointToRay(Input.mousePosition);
+		RAY_HITS = Physics.RaycastAll(RAY, (float)300);
+		return RAY_HITS.Length > 0;
 	}
 	
 	/// <summary>

@@ -339,8 +339,7 @@ public class scr_Shop : MonoBehaviour
             {
                 TIME_START = Time.time;
                 MOUSE_START = Input.mousePosition;
-                // GET_RAY_HITS takes the first of all the colliders hit, so the collider name
-                // checked here is whichever one RaycastAll lists first.
+                // GET_RAY_HITS takes the nearest of the colliders hit, the one in front.
                 HIT = GET_RAY_HITS();
                 HIT_OLD = HIT.point;
                 // STUCK marks a press that is still held on a control. Once the pointer moves past
@@ -1021,7 +1020,7 @@ public class scr_Shop : MonoBehaviour
     }
 
     /// <summary>
-    /// Casts up to 300 units from the pointer and returns the first hit. If the ray hits nothing,
+    /// Casts up to 300 units from the pointer and returns the nearest hit. If the ray hits nothing,
     /// indexing the empty array throws, so every pointer position is expected to be over some
     /// collider.
     /// </summary>
@@ -1029,7 +1028,9 @@ public class scr_Shop : MonoBehaviour
     {
         RAY = this.camera.ScreenPointToRay(Input.mousePosition);
         RAY_HITS = Physics.RaycastAll(RAY, 300f);
-        return RAY_HITS[0];
+        RaycastHit NEAREST = RAY_HITS[0];
+        foreach (RaycastHit RAY_HIT in RAY_HITS) if (RAY_HIT.distance < NEAREST.distance) NEAREST = RAY_HIT;
+        return NEAREST;
     }
 
     /// <summary>

@@ -129,7 +129,7 @@ public class scr_Stats : MonoBehaviour {
 	public virtual void Update() {
 		// PAUSE 8 marks that leaving has begun, so input stops counting.
 		if (global.PAUSE != 8) {
-			if (Input.GetMouseButtonDown(0)) {
+			if (Input.GetMouseButtonDown(0) && RAY_CHECK()) {
 				ACTION = "NONE";
 				HIT = GET_RAY_HITS();
 				// The back action arms only if the press starts on the button; dragging off
@@ -138,7 +138,7 @@ public class scr_Stats : MonoBehaviour {
 					BUTTON_BACK.transform.GetChild(0).transform.localScale = new Vector3(0.95f, 0.95f, 0.95f);
 					ACTION = "BACK";
 				}
-			} else if (Input.GetMouseButton(0)) {
+			} else if (Input.GetMouseButton(0) && RAY_CHECK()) {
 				HIT = GET_RAY_HITS();
 				if (ACTION == "BACK") {
 					if (HIT.collider.name == "BUTTON_BACK") {
@@ -148,7 +148,7 @@ public class scr_Stats : MonoBehaviour {
 						ACTION = "NONE";
 					}
 				}
-			} else if (Input.GetMouseButtonUp(0)) {
+			} else if (Input.GetMouseButtonUp(0) && RAY_CHECK()) {
 				HIT = GET_RAY_HITS();
 				if (ACTION == "BACK" && HIT.collider.name == "BUTTON_BACK") {
 					BUTTON_BACK.transform.GetChild(0).transform.localScale = new Vector3(1, 1, 1);
@@ -165,9 +165,17 @@ public class scr_Stats : MonoBehaviour {
 	public virtual RaycastHit GET_RAY_HITS() {
 		RAY = camera.ScreenPointToRay(Input.mousePosition);
 		RAY_HITS = Physics.RaycastAll(RAY, 300);
-		// Takes the first hit; the order of RaycastAll results is not guaranteed to be by
-		// distance.
-		return RAY_HITS[0];
+		// Takes the nearest hit, as the order of RaycastAll results is not by distance. Update
+		// calls this only after RAY_CHECK, as an empty array cannot be indexed.
+		RaycastHit NEAREST = RAY_HITS[0];
+		foreach (RaycastHit RAY_HIT in RAY_HITS) if (RAY_HIT.distance < NEAREST.distance) NEAREST = RAY_HIT;
+		return NEAREST;
+	}
+	
+	public virtual bool RAY_CHECK() {
+		RAY = camera.ScreenPointToRay(Input.mousePosition);
+		RAY_HITS = Physics.RaycastAll(RAY, 300);
+		return RAY_HITS.Length > 0;
 	}
 	
 	public virtual void BACK_FADE() {

@@ -80,5 +80,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
+		public float distance { get; internal set; }
 	}
 }
