@@ -39,10 +39,9 @@ public class scr_Camera_Tilt : MonoBehaviour {
 			MY_TILT_X += (TILT_X-MY_TILT_X)/5;
 			MY_TILT_Y += (TILT_Y-MY_TILT_Y)/5;
 			
-			// The result is MY_TILT_X - TILT_X_START - START_X. START_X enters negated, so the
-			// position stays the same at start only when START_X is 0.
-			transform.localPosition = new Vector3(-(START_X - (TILT_X_START - MY_TILT_X)), transform.localPosition.y, transform.localPosition.z);
-			transform.localPosition = new Vector3(transform.localPosition.x, -(START_Y - (TILT_Y_START - MY_TILT_Y)), transform.localPosition.z);
+			// The result is START_X + MY_TILT_X - TILT_X_START, so the position at start is kept.
+			transform.localPosition = new Vector3(START_X - (TILT_X_START - MY_TILT_X), transform.localPosition.y, transform.localPosition.z);
+			transform.localPosition = new Vector3(transform.localPosition.x, START_Y - (TILT_Y_START - MY_TILT_Y), transform.localPosition.z);
 		}
 	}
 }

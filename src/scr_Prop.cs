@@ -64,8 +64,7 @@ public class scr_Prop : MonoBehaviour
 		if(transform.position.z >= -80 && global.OPTIONS_GRAPHICS == LOCAL_BOOL_TRUE)
 		{
 			// Whoosh strength is random between 1.5 and 3.
-			global.CAM_WHOOSH.AddComponent(typeof(scr_Camera_Whoosh));
-			((scr_Camera_Whoosh)global.CAM_WHOOSH.GetComponent(typeof(scr_Camera_Whoosh))).PUSH = UnityEngine.Random.value * 1.5f + 1.5f;
+			((scr_Camera_Whoosh)global.CAM_WHOOSH.AddComponent(typeof(scr_Camera_Whoosh))).PUSH = UnityEngine.Random.value * 1.5f + 1.5f;
 			// Both flags are set so one prop triggers at most one whoosh.
 			CAUSED_WHOOSH = true;
 			WHOOSHABLE = false;

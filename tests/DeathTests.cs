@@ -146,7 +146,7 @@ public class DeathTests
 		Run.New();
 		Run.Do("seed 1", "wait 20", "tilt 0.5 0");
 		LoseARun(30);
-		Assert.Equal(-2.4f, global.CAMERA.transform.GetChild(0).localPosition.x, 3);
+		Assert.Equal(2.4f, global.CAMERA.transform.GetChild(0).localPosition.x, 3);
 		Run.Do("tilt 0 0", "wait 120");
 		Assert.Equal(0, global.SKULL.transform.localPosition.x);
 		Run.Do("tilt 0.5 0", "wait 60");
