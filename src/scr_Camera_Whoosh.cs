@@ -48,9 +48,8 @@ public class scr_Camera_Whoosh : MonoBehaviour
 				else {
 					// Once friction falls to 0.1 or below, the camera snaps back to x 0 and the
 					// effect removes itself.
-					int ZERO = 0;
 					Vector3 LOCAL_POSITION = global.CAM_WHOOSH.transform.localPosition;
-					LOCAL_POSITION.x = ZERO;
+					LOCAL_POSITION.x = 0;
 					global.CAM_WHOOSH.transform.localPosition = LOCAL_POSITION;
 					Destroy(this);
 				}

@@ -194,8 +194,6 @@ public class scr_Control : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool enabled = true;
-		
 		global.PAUSE = 1;
 		global.SLOW_MOTION = 0;
 		global.LISTENER = (AudioListener)GetComponent(typeof(AudioListener));
@@ -256,7 +254,7 @@ public class scr_Control : MonoBehaviour
 		
 		// characterSize times fontSize is 64 in both modes, so the text keeps its size on screen.
 		// The higher graphics setting only renders it at a higher resolution.
-		if (global.OPTIONS_GRAPHICS == enabled)
+		if (global.OPTIONS_GRAPHICS == true)
 		{
 			((TextMesh)global.SCORE_DISPLAY.GetComponent(typeof(TextMesh))).characterSize = 1;
 			((TextMesh)global.SCORE_DISPLAY.GetComponent(typeof(TextMesh))).fontSize = 64;
@@ -274,8 +272,6 @@ public class scr_Control : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool enabled = true;
-		
 		if (global.PAUSE == -1)
 		{
 			if (Input.GetMouseButtonUp(0))
@@ -318,7 +314,7 @@ public class scr_Control : MonoBehaviour
 				{
 					// RAY_CHECK runs first because GET_RAY_HITS reads element 0 of the hit array,
 					// which would fail if nothing was hit.
-					if ((RAY_CHECK() == enabled))
+					if ((RAY_CHECK() == true))
 					{
 						HIT = GET_RAY_HITS();
 						HIT_START = HIT.point;
@@ -355,7 +351,7 @@ public class scr_Control : MonoBehaviour
 				global.ARROW_RIGHT.transform.localScale = new Vector3(0.038f, 0.038f, 0.04f);
 			}
 			
-			if ((PRESSED_LEFT == enabled))
+			if ((PRESSED_LEFT == true))
 			{
 				global.ARROW_LEFT.transform.localScale = new Vector3(0.034f, 0.034f, 0.034f);
 				// Lanes are -1, 0 and 1. A press at the edge lane only flashes the arrow and does
@@ -373,7 +369,7 @@ public class scr_Control : MonoBehaviour
 				}
 				PRESSED_LEFT = false;
 			}
-			else if ((PRESSED_RIGHT == enabled))
+			else if ((PRESSED_RIGHT == true))
 			{
 				global.ARROW_RIGHT.transform.localScale = new Vector3(0.034f, 0.034f, 0.034f);
 				if (global.LANE < 1)
@@ -446,9 +442,8 @@ public class scr_Control : MonoBehaviour
 					LANE_MOMENTUM = 0;
 					global.LANE_CHANGE_DIRECTION = 0;
 					
-					float FINAL_X = LANE_TARGET;
 					Vector3 FINAL_POSITION = global.PLAYER.transform.position;
-					FINAL_POSITION.x = FINAL_X;
+					FINAL_POSITION.x = LANE_TARGET;
 					global.PLAYER.transform.position = FINAL_POSITION;
 				}
 			}
@@ -485,7 +480,7 @@ public class scr_Control : MonoBehaviour
 			{
 				if ((Input.GetMouseButtonDown(0) == true))
 				{
-					if ((RAY_CHECK() == enabled))
+					if ((RAY_CHECK() == true))
 					{
 						HIT = GET_RAY_HITS();
 						HIT_START = HIT.point;
@@ -496,9 +491,9 @@ public class scr_Control : MonoBehaviour
 						}
 					}
 				}
-				else if ((Input.GetMouseButtonUp(0) == true && PRESSED_PAUSE == enabled))
+				else if ((Input.GetMouseButtonUp(0) == true && PRESSED_PAUSE == true))
 				{
-					if ((RAY_CHECK() == enabled))
+					if ((RAY_CHECK() == true))
 					{
 						HIT = GET_RAY_HITS();
 						HIT_START = HIT.point;
@@ -518,7 +513,7 @@ public class scr_Control : MonoBehaviour
 			// 0.95 as press feedback, and the others are restored to 1.
 			if ((Input.GetMouseButton(0) == true))
 			{
-				if ((RAY_CHECK() == enabled))
+				if ((RAY_CHECK() == true))
 				{
 					HIT = GET_RAY_HITS();
 					HIT_START = HIT.point;
@@ -564,7 +559,7 @@ public class scr_Control : MonoBehaviour
 					}
 				}
 			}
-			else if ((Input.GetMouseButtonUp(0) == true && RAY_CHECK() == enabled))
+			else if ((Input.GetMouseButtonUp(0) == true && RAY_CHECK() == true))
 			{
 				HIT = GET_RAY_HITS();
 				HIT_START = HIT.point;
@@ -685,7 +680,7 @@ public class scr_Control : MonoBehaviour
 				MOUSE_START = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 				TIME_START = Time.time;
 				
-				if ((RAY_CHECK() == enabled))
+				if ((RAY_CHECK() == true))
 				{
 					HIT = GET_RAY_HITS();
 					HIT_START = HIT.point;
@@ -709,7 +704,7 @@ public class scr_Control : MonoBehaviour
 			}
 			else if ((Input.GetMouseButton(0) == true))
 			{
-				if ((RAY_CHECK() == enabled))
+				if ((RAY_CHECK() == true))
 				{
 					HIT = GET_RAY_HITS();
 					HIT_START = HIT.point;
@@ -747,7 +742,7 @@ public class scr_Control : MonoBehaviour
 					}
 				}
 			}
-			else if ((Input.GetMouseButtonUp(0) == true && RAY_CHECK() == enabled))
+			else if ((Input.GetMouseButtonUp(0) == true && RAY_CHECK() == true))
 			{
 				HIT = GET_RAY_HITS();
 				HIT_START = HIT.point;
@@ -807,7 +802,7 @@ public class scr_Control : MonoBehaviour
 			{
 				// ACTION holds what the press began on, and the release only acts if the pointer
 				// is still on that target.
-				if (Input.GetMouseButtonDown(0) == true && RAY_CHECK() == enabled)
+				if (Input.GetMouseButtonDown(0) == true && RAY_CHECK() == true)
 				{
 					HIT = GET_RAY_HITS();
 					HIT_START = HIT.point;
@@ -829,7 +824,7 @@ public class scr_Control : MonoBehaviour
 				
 				if (Input.GetMouseButton(0))
 				{
-					if (RAY_CHECK() == enabled)
+					if (RAY_CHECK() == true)
 					{
 						HIT = GET_RAY_HITS();
 						if (ACTION == "NO")
@@ -1163,8 +1158,6 @@ public class scr_Control : MonoBehaviour
 
 	public virtual void OPEN_EXIT_CONFIRM()
 	{
-		bool enabled = true;
-		
 		// LOCK_ESCAPE is set on every opening attempt, so holding Escape down cannot open and
 		// close the dialog repeatedly.
 		if (!(LOCK_ESCAPE))
@@ -1201,7 +1194,7 @@ public class scr_Control : MonoBehaviour
 				global.EXIT_CONFIRM.transform.localScale = global.CAMERA.transform.Find("PIVOT_EXIT_CONFIRM").transform.localScale;
 				global.EXIT_CONFIRM.transform.eulerAngles = global.CAMERA.transform.Find("PIVOT_EXIT_CONFIRM").transform.eulerAngles;
 				
-				if (global.OPTIONS_GRAPHICS == enabled)
+				if (global.OPTIONS_GRAPHICS == true)
 				{
 					((TextMesh)global.EXIT_CONFIRM.transform.Find("TEXT").GetComponent(typeof(TextMesh))).characterSize = 1;
 					((TextMesh)global.EXIT_CONFIRM.transform.Find("TEXT").GetComponent(typeof(TextMesh))).fontSize = 64;

@@ -295,12 +295,11 @@ public  class scr_Options : MonoBehaviour
 	}
 	
 	public  void  RESTORE_PURCHASES (){
-		bool TRUE = true;
 		// SendMessage calls UNIBILL_RESTORE_PURCHASES on components of this same GameObject.
 		SendMessage("UNIBILL_RESTORE_PURCHASES");
 		// The banner is hidden only when an AD object exists, ads were bought, and the banner is
 		// currently showing. AD_SHOWING is then cleared so the state stays in step.
-		if (GameObject.Find("AD") != null && @global.REMOVE_ADS == TRUE && @global.AD_SHOWING == TRUE) {
+		if (GameObject.Find("AD") != null && @global.REMOVE_ADS == true && @global.AD_SHOWING == true) {
 			((scr_Ad_Controller)@global.AD.GetComponent(typeof(scr_Ad_Controller))).HIDE_BANNER();
 			@global.AD_SHOWING = (bool)false;
 		}

@@ -31,15 +31,13 @@ public class scr_Prop : MonoBehaviour
 	//Fuctions
 	public virtual void Update()
 	{
-		bool LOCAL_BOOL_TRUE = true;	//Compiler Fix
-
 		//Move toward the player
 		if(global.PAUSE == 0)
 		{
 			Vector3 POSITION = transform.position;
 			POSITION.z += (global.SPEED + LOCAL_SPEED) * global.FRAME_SPEED * global.FPS_RATIO;
 			// Road pieces loop back by the five pieces' length; other props are gone once past.
-			if(LOOP == LOCAL_BOOL_TRUE && POSITION.z > 1260)
+			if(LOOP == true && POSITION.z > 1260)
 			{
 				POSITION.z -= 1400;
 				//Tunnel length counts down by looped road pieces
@@ -60,8 +58,8 @@ public class scr_Prop : MonoBehaviour
 		}
 
 		//Player Lane whoosh
-		if(global.PAUSE >= 0 && WHOOSHABLE == LOCAL_BOOL_TRUE && CAUSED_WHOOSH == false && global.LANE != LANE)
-		if(transform.position.z >= -80 && global.OPTIONS_GRAPHICS == LOCAL_BOOL_TRUE)
+		if(global.PAUSE >= 0 && WHOOSHABLE == true && CAUSED_WHOOSH == false && global.LANE != LANE)
+		if(transform.position.z >= -80 && global.OPTIONS_GRAPHICS == true)
 		{
 			// Whoosh strength is random between 1.5 and 3.
 			((scr_Camera_Whoosh)global.CAM_WHOOSH.AddComponent(typeof(scr_Camera_Whoosh))).PUSH = UnityEngine.Random.value * 1.5f + 1.5f;

@@ -10,7 +10,6 @@ public bool GOD_MODE;
 public float COUNT;
 
 void  Start (){
-		bool _mode = true;
 		// A fresh prefs object is made on every load, unlike the ad, services and time objects
 		// below.
 		@global.PREFS = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Prefs", typeof(GameObject)));
@@ -40,7 +39,7 @@ void  Start (){
 			@global.MUTE_MODE = MUTE_MODE;
 			// CLEAR_PREFS runs before CHECK_PREFS, so a cleared save is then rebuilt from defaults
 			// by SET_PREFS.
-			if(CLEAR_PREFS == _mode)	
+			if(CLEAR_PREFS == true)	
 				@global.PREFS.GetComponent<scr_Prefs>().CLEAR_PREFS();
 			// Array sizes come from the AMOUNT fields; the price table below writes fixed indexes
 			// up to 16 for cars, 9 for lights and fog and 3 for extras, so each AMOUNT must be at
@@ -91,7 +90,7 @@ void  Start (){
 		}
 		@global.SOUND = (GameObject)Instantiate(Resources.Load("Prefabs/pfb_Sound", typeof(GameObject)));
 		@global.SOUND.GetComponent<scr_Sound>().SETUP_AUDIO();
-		if(@global.MUTE_MODE == _mode)
+		if(@global.MUTE_MODE == true)
 		{
 			@global.SOUND.GetComponent<scr_Sound>().MUTE_SOUNDS();
 			// Hard-coded index: mute the stored flags but keep the level music already started by
@@ -156,17 +155,13 @@ void  Start (){
 		// medal are faded to alpha 0.
 		if(@global.TOP_SCORES[1] == 0)
 		{
-			int _n_;
-			_n_ = 0;
 			Color _ncolor_;
 			_ncolor_ = ((TextMesh)@global.TITLE_BEST.GetComponent(typeof(TextMesh))).color;
-			_ncolor_.a = _n_;
+			_ncolor_.a = 0;
 			((TextMesh)@global.TITLE_BEST.GetComponent(typeof(TextMesh))).color = _ncolor_;
-			int _mn_;
-			_mn_ = 0;
 			Color _mncolor_;
 			_mncolor_ = ((TextMesh)@global.TITLE_BEST.transform.GetChild(0).gameObject.GetComponent(typeof(TextMesh))).color;
-			_mncolor_.a = _mn_;
+			_mncolor_.a = 0;
 			((TextMesh)@global.TITLE_BEST.transform.GetChild(0).gameObject.GetComponent(typeof(TextMesh))).color = _mncolor_;
 			@global.TITLE_BEST_MEDAL.renderer.material.SetColor("_TintColor",new Color(0.5f,0.5f,0.5f,0));	
 		}
@@ -189,7 +184,7 @@ void  Start (){
 		@global.TUNNEL_STATE = "INACTIVE";
 		// Graphics option on uses a larger font at smaller character size, e.g. 64 at 1.0 instead
 		// of 32 at 2.0, which keeps the same on-screen size with sharper text.
-		if(@global.OPTIONS_GRAPHICS == _mode)
+		if(@global.OPTIONS_GRAPHICS == true)
 		{
 			((TextMesh)@global.TITLE_MONEY.GetComponent(typeof(TextMesh))).characterSize = 1.0f;
 			((TextMesh)@global.TITLE_MONEY.GetComponent(typeof(TextMesh))).fontSize = 64;

@@ -132,7 +132,6 @@ public class scr_Shop : MonoBehaviour
 
     public virtual void Start()
     {
-        var highGraphics = true;
         this.camera.aspect = @global.SCREEN_ASPECT;
         @global.SHOP = this.gameObject;
         // Movement in screen pixels that turns a press into a drag. It is one ninety-sixth of the
@@ -203,7 +202,7 @@ public class scr_Shop : MonoBehaviour
         // High graphics uses double the font size at half the character size. This keeps the text
         // the same on-screen size but sharper. The same pairing, 64 with 1 or 32 with 2, is
         // repeated for every TextMesh in this class.
-        if (@global.OPTIONS_GRAPHICS == highGraphics)
+        if (@global.OPTIONS_GRAPHICS == true)
         {
             ((TextMesh) MONEY_TEXT.GetComponent(typeof (TextMesh))).characterSize = 1f;
             ((TextMesh) MONEY_TEXT.GetComponent(typeof (TextMesh))).fontSize = 64;
@@ -243,62 +242,54 @@ public class scr_Shop : MonoBehaviour
         }
         // All four tabs start lowered at -0.4 and dimmed to alpha 0.25. The block below then
         // raises the current mode's tab to 0 and brightens it to 0.5.
-        var carsY = -0.4f;
         var carsPos = TAB_CARS_SLIDER.transform.localPosition;
-        carsPos.y = (float) carsY;
+        carsPos.y = -0.4f;
         TAB_CARS_SLIDER.transform.localPosition = carsPos;
         TAB_CARS_MESH.transform.renderer.material.SetColor("_TintColor",
             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-        var lightsY = -0.4f;
         var lightsPos = TAB_LIGHTS_SLIDER.transform.localPosition;
-        lightsPos.y = (float) lightsY;
+        lightsPos.y = -0.4f;
         TAB_LIGHTS_SLIDER.transform.localPosition = lightsPos;
         TAB_LIGHTS_MESH.transform.renderer.material.SetColor("_TintColor",
             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-        var fogY = -0.4f;
         var fogPos = TAB_FOG_SLIDER.transform.localPosition;
-        fogPos.y = (float) fogY;
+        fogPos.y = -0.4f;
         TAB_FOG_SLIDER.transform.localPosition = fogPos;
         TAB_FOG_MESH.transform.renderer.material.SetColor("_TintColor",
             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-        var moreY = -0.4f;
         var morePos = TAB_MORE_SLIDER.transform.localPosition;
-        morePos.y = (float) moreY;
+        morePos.y = -0.4f;
         TAB_MORE_SLIDER.transform.localPosition = morePos;
         TAB_MORE_MESH.transform.renderer.material.SetColor("_TintColor",
             new Color(0.5f, 0.5f, 0.5f, 0.25f));
         if (@global.SHOP_MODE == "CARS")
         {
-            var selectedY = 0;
             var selectedPos = TAB_CARS_SLIDER.transform.localPosition;
-            selectedPos.y = (float) selectedY;
+            selectedPos.y = 0;
             TAB_CARS_SLIDER.transform.localPosition = selectedPos;
             TAB_CARS_MESH.transform.renderer.material.SetColor("_TintColor",
                 new Color(0.5f, 0.5f, 0.5f, 0.5f));
         }
         else if (@global.SHOP_MODE == "LIGHTS")
         {
-            var selectedY = 0;
             var selectedPos = TAB_LIGHTS_SLIDER.transform.localPosition;
-            selectedPos.y = (float) selectedY;
+            selectedPos.y = 0;
             TAB_LIGHTS_SLIDER.transform.localPosition = selectedPos;
             TAB_LIGHTS_MESH.transform.renderer.material.SetColor("_TintColor",
                 new Color(0.5f, 0.5f, 0.5f, 0.5f));
         }
         else if (@global.SHOP_MODE == "FOG")
         {
-            var selectedY = 0;
             var selectedPos = TAB_FOG_SLIDER.transform.localPosition;
-            selectedPos.y = (float) selectedY;
+            selectedPos.y = 0;
             TAB_FOG_SLIDER.transform.localPosition = selectedPos;
             TAB_FOG_MESH.transform.renderer.material.SetColor("_TintColor",
                 new Color(0.5f, 0.5f, 0.5f, 0.5f));
         }
         else if (@global.SHOP_MODE == "MORE")
         {
-            var selectedY = 0;
             var selectedPos = TAB_MORE_SLIDER.transform.localPosition;
-            selectedPos.y = (float) selectedY;
+            selectedPos.y = 0;
             TAB_MORE_SLIDER.transform.localPosition = selectedPos;
             TAB_MORE_MESH.transform.renderer.material.SetColor("_TintColor",
                 new Color(0.5f, 0.5f, 0.5f, 0.5f));
@@ -310,7 +301,6 @@ public class scr_Shop : MonoBehaviour
 
     public virtual void Update()
     {
-        var trueValue = true;
         if (@global.PAUSE == 7)
         {
             // Snapping runs only while no press is being handled, so a drag in progress is never
@@ -442,9 +432,8 @@ public class scr_Shop : MonoBehaviour
                         ACTION = "CARS";
                         // A press on a tab pushes its slider to -0.5 as press feedback. The
                         // release handler settles it at 0, or a drag restores it to -0.4.
-                        var sliderY = -0.5f;
                         var sliderPos = TAB_CARS_SLIDER.transform.localPosition;
-                        sliderPos.y = (float) sliderY;
+                        sliderPos.y = -0.5f;
                         TAB_CARS_SLIDER.transform.localPosition = sliderPos;
                         TAB_CARS_MESH.transform.renderer.material.SetColor(
                             "_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.5f));
@@ -455,9 +444,8 @@ public class scr_Shop : MonoBehaviour
                     if (@global.SHOP_MODE != "LIGHTS")
                     {
                         ACTION = "LIGHTS";
-                        var sliderY = -0.5f;
                         var sliderPos = TAB_LIGHTS_SLIDER.transform.localPosition;
-                        sliderPos.y = (float) sliderY;
+                        sliderPos.y = -0.5f;
                         TAB_LIGHTS_SLIDER.transform.localPosition = sliderPos;
                         TAB_LIGHTS_MESH.transform.renderer.material.SetColor(
                             "_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.5f));
@@ -468,9 +456,8 @@ public class scr_Shop : MonoBehaviour
                     if (@global.SHOP_MODE != "FOG")
                     {
                         ACTION = "FOG";
-                        var sliderY = -0.5f;
                         var sliderPos = TAB_FOG_SLIDER.transform.localPosition;
-                        sliderPos.y = (float) sliderY;
+                        sliderPos.y = -0.5f;
                         TAB_FOG_SLIDER.transform.localPosition = sliderPos;
                         TAB_FOG_MESH.transform.renderer.material.SetColor(
                             "_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.5f));
@@ -481,9 +468,8 @@ public class scr_Shop : MonoBehaviour
                     if (@global.SHOP_MODE != "MORE")
                     {
                         ACTION = "MORE";
-                        var sliderY = -0.5f;
                         var sliderPos = TAB_MORE_SLIDER.transform.localPosition;
-                        sliderPos.y = (float) sliderY;
+                        sliderPos.y = -0.5f;
                         TAB_MORE_SLIDER.transform.localPosition = sliderPos;
                         TAB_MORE_MESH.transform.renderer.material.SetColor(
                             "_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.5f));
@@ -554,7 +540,7 @@ public class scr_Shop : MonoBehaviour
                 HIT = GET_RAY_HITS();
                 // Once the pointer moves more than SCROLL_STICKINESS in either axis, the pressed
                 // control's feedback is undone and the press becomes a scroll.
-                if (STUCK == trueValue && CONFIRM_MENU_STATE == "NONE")
+                if (STUCK == true && CONFIRM_MENU_STATE == "NONE")
                     if (Mathf.Abs(Input.mousePosition.x - MOUSE_START.x) > SCROLL_STICKINESS ||
                         Mathf.Abs(Input.mousePosition.y - MOUSE_START.y) > SCROLL_STICKINESS)
                     {
@@ -568,36 +554,32 @@ public class scr_Shop : MonoBehaviour
                                 new Vector3(1f, 1f, 1f);
                         else if (ACTION == "CARS")
                         {
-                            var sliderY = -0.4f;
                             var sliderPos = TAB_CARS_SLIDER.transform.localPosition;
-                            sliderPos.y = (float) sliderY;
+                            sliderPos.y = -0.4f;
                             TAB_CARS_SLIDER.transform.localPosition = sliderPos;
                             TAB_CARS_MESH.transform.renderer.material.SetColor(
                                 "_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.25f));
                         }
                         else if (ACTION == "LIGHTS")
                         {
-                            var sliderY = -0.4f;
                             var sliderPos = TAB_LIGHTS_SLIDER.transform.localPosition;
-                            sliderPos.y = (float) sliderY;
+                            sliderPos.y = -0.4f;
                             TAB_LIGHTS_SLIDER.transform.localPosition = sliderPos;
                             TAB_LIGHTS_MESH.transform.renderer.material.SetColor(
                                 "_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.25f));
                         }
                         else if (ACTION == "FOG")
                         {
-                            var sliderY = -0.4f;
                             var sliderPos = TAB_FOG_SLIDER.transform.localPosition;
-                            sliderPos.y = (float) sliderY;
+                            sliderPos.y = -0.4f;
                             TAB_FOG_SLIDER.transform.localPosition = sliderPos;
                             TAB_FOG_MESH.transform.renderer.material.SetColor(
                                 "_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.25f));
                         }
                         else if (ACTION == "MORE")
                         {
-                            var sliderY = -0.4f;
                             var sliderPos = TAB_MORE_SLIDER.transform.localPosition;
-                            sliderPos.y = (float) sliderY;
+                            sliderPos.y = -0.4f;
                             TAB_MORE_SLIDER.transform.localPosition = sliderPos;
                             TAB_MORE_MESH.transform.renderer.material.SetColor(
                                 "_TintColor", new Color(0.5f, 0.5f, 0.5f, 0.25f));
@@ -712,27 +694,23 @@ public class scr_Shop : MonoBehaviour
                     // immediately, rebuilds the items and closes any open dialog.
                     if (@global.SHOP_MODE != "CARS")
                     {
-                        var carsY = 0;
                         var carsPos = TAB_CARS_SLIDER.transform.localPosition;
-                        carsPos.y = (float) carsY;
+                        carsPos.y = 0;
                         TAB_CARS_SLIDER.transform.localPosition = carsPos;
                         TAB_CARS_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.5f));
-                        var lightsY = -0.4f;
                         var lightsPos = TAB_LIGHTS_SLIDER.transform.localPosition;
-                        lightsPos.y = (float) lightsY;
+                        lightsPos.y = -0.4f;
                         TAB_LIGHTS_SLIDER.transform.localPosition = lightsPos;
                         TAB_LIGHTS_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-                        var fogY = -0.4f;
                         var fogPos = TAB_FOG_SLIDER.transform.localPosition;
-                        fogPos.y = (float) fogY;
+                        fogPos.y = -0.4f;
                         TAB_FOG_SLIDER.transform.localPosition = fogPos;
                         TAB_FOG_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-                        var moreY = -0.4f;
                         var morePos = TAB_MORE_SLIDER.transform.localPosition;
-                        morePos.y = (float) moreY;
+                        morePos.y = -0.4f;
                         TAB_MORE_SLIDER.transform.localPosition = morePos;
                         TAB_MORE_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
@@ -754,27 +732,23 @@ public class scr_Shop : MonoBehaviour
                 {
                     if (@global.SHOP_MODE != "LIGHTS")
                     {
-                        var carsY = -0.4f;
                         var carsPos = TAB_CARS_SLIDER.transform.localPosition;
-                        carsPos.y = (float) carsY;
+                        carsPos.y = -0.4f;
                         TAB_CARS_SLIDER.transform.localPosition = carsPos;
                         TAB_CARS_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-                        var lightsY = 0;
                         var lightsPos = TAB_LIGHTS_SLIDER.transform.localPosition;
-                        lightsPos.y = (float) lightsY;
+                        lightsPos.y = 0;
                         TAB_LIGHTS_SLIDER.transform.localPosition = lightsPos;
                         TAB_LIGHTS_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.5f));
-                        var fogY = -0.4f;
                         var fogPos = TAB_FOG_SLIDER.transform.localPosition;
-                        fogPos.y = (float) fogY;
+                        fogPos.y = -0.4f;
                         TAB_FOG_SLIDER.transform.localPosition = fogPos;
                         TAB_FOG_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-                        var moreY = -0.4f;
                         var morePos = TAB_MORE_SLIDER.transform.localPosition;
-                        morePos.y = (float) moreY;
+                        morePos.y = -0.4f;
                         TAB_MORE_SLIDER.transform.localPosition = morePos;
                         TAB_MORE_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
@@ -791,27 +765,23 @@ public class scr_Shop : MonoBehaviour
                 {
                     if (@global.SHOP_MODE != "FOG")
                     {
-                        var carsY = -0.4f;
                         var carsPos = TAB_CARS_SLIDER.transform.localPosition;
-                        carsPos.y = (float) carsY;
+                        carsPos.y = -0.4f;
                         TAB_CARS_SLIDER.transform.localPosition = carsPos;
                         TAB_CARS_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-                        var lightsY = -0.4f;
                         var lightsPos = TAB_LIGHTS_SLIDER.transform.localPosition;
-                        lightsPos.y = (float) lightsY;
+                        lightsPos.y = -0.4f;
                         TAB_LIGHTS_SLIDER.transform.localPosition = lightsPos;
                         TAB_LIGHTS_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-                        var fogY = 0;
                         var fogPos = TAB_FOG_SLIDER.transform.localPosition;
-                        fogPos.y = (float) fogY;
+                        fogPos.y = 0;
                         TAB_FOG_SLIDER.transform.localPosition = fogPos;
                         TAB_FOG_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.5f));
-                        var moreY = -0.4f;
                         var morePos = TAB_MORE_SLIDER.transform.localPosition;
-                        morePos.y = (float) moreY;
+                        morePos.y = -0.4f;
                         TAB_MORE_SLIDER.transform.localPosition = morePos;
                         TAB_MORE_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
@@ -831,27 +801,23 @@ public class scr_Shop : MonoBehaviour
                         1f, 1f);
                     if (@global.SHOP_MODE != "MORE")
                     {
-                        var carsY = -0.4f;
                         var carsPos = TAB_CARS_SLIDER.transform.localPosition;
-                        carsPos.y = (float) carsY;
+                        carsPos.y = -0.4f;
                         TAB_CARS_SLIDER.transform.localPosition = carsPos;
                         TAB_CARS_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-                        var lightsY = -0.4f;
                         var lightsPos = TAB_LIGHTS_SLIDER.transform.localPosition;
-                        lightsPos.y = (float) lightsY;
+                        lightsPos.y = -0.4f;
                         TAB_LIGHTS_SLIDER.transform.localPosition = lightsPos;
                         TAB_LIGHTS_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-                        var fogY = -0.4f;
                         var fogPos = TAB_FOG_SLIDER.transform.localPosition;
-                        fogPos.y = (float) fogY;
+                        fogPos.y = -0.4f;
                         TAB_FOG_SLIDER.transform.localPosition = fogPos;
                         TAB_FOG_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.25f));
-                        var moreY = 0;
                         var morePos = TAB_MORE_SLIDER.transform.localPosition;
-                        morePos.y = (float) moreY;
+                        morePos.y = 0;
                         TAB_MORE_SLIDER.transform.localPosition = morePos;
                         TAB_MORE_MESH.transform.renderer.material.SetColor("_TintColor",
                             new Color(0.5f, 0.5f, 0.5f, 0.5f));
@@ -1097,13 +1063,12 @@ public class scr_Shop : MonoBehaviour
     /// </summary>
     public virtual void OPEN_CONFIRM_MENU()
     {
-        var highGraphics = true;
         CONFIRM =
             (GameObject)
                 Instantiate((GameObject)
                     Resources.Load("Prefabs/Shop/pfb_Shop_Confirm", typeof (GameObject)));
         CONFIRM_TEXT = CONFIRM.transform.Find("TEXT").gameObject;
-        if (@global.OPTIONS_GRAPHICS == highGraphics)
+        if (@global.OPTIONS_GRAPHICS == true)
         {
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).characterSize = 1f;
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).fontSize = 64;
@@ -1166,9 +1131,8 @@ public class scr_Shop : MonoBehaviour
                             typeof (GameObject)));
             // YES and NO sit at x = 2 and x = -2. Their object names are set to BUTTON_YES and
             // BUTTON_NO because Update identifies the dialog buttons by collider name.
-            var yesX = 2;
             var yesPos = CONFIRM_BUTTON_YES.transform.position;
-            yesPos.x = (float) yesX;
+            yesPos.x = 2;
             CONFIRM_BUTTON_YES.transform.position = yesPos;
             ((TextMesh)
                 ((Transform) ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.
@@ -1181,16 +1145,15 @@ public class scr_Shop : MonoBehaviour
                         Resources.Load(
                             "Prefabs/Shop/pfb_Shop_Confirm_Button",
                             typeof (GameObject)));
-            var noX = -2;
             var noPos = CONFIRM_BUTTON_NO.transform.position;
-            noPos.x = (float) noX;
+            noPos.x = -2;
             CONFIRM_BUTTON_NO.transform.position = noPos;
             ((TextMesh)
                 ((Transform) ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.
                     Find("TEXT")).GetComponent(typeof (TextMesh))).text = "NO...";
             CONFIRM_BUTTON_NO.transform.parent = CONFIRM.transform;
             CONFIRM_BUTTON_NO.name = "BUTTON_NO";
-            if (@global.OPTIONS_GRAPHICS == highGraphics)
+            if (@global.OPTIONS_GRAPHICS == true)
             {
                 ((TextMesh)
                     ((Transform)
@@ -1245,7 +1208,7 @@ public class scr_Shop : MonoBehaviour
                     Find("TEXT")).GetComponent(typeof (TextMesh))).text = "OK";
             CONFIRM_BUTTON_OK.transform.parent = CONFIRM.transform;
             CONFIRM_BUTTON_OK.name = "BUTTON_OK";
-            if (@global.OPTIONS_GRAPHICS == highGraphics)
+            if (@global.OPTIONS_GRAPHICS == true)
             {
                 ((TextMesh)
                     ((Transform)
@@ -1282,7 +1245,7 @@ public class scr_Shop : MonoBehaviour
                     Find("TEXT")).GetComponent(typeof (TextMesh))).text = "OK";
             CONFIRM_BUTTON_OK.transform.parent = CONFIRM.transform;
             CONFIRM_BUTTON_OK.name = "BUTTON_OK";
-            if (@global.OPTIONS_GRAPHICS == highGraphics)
+            if (@global.OPTIONS_GRAPHICS == true)
             {
                 ((TextMesh)
                     ((Transform)
@@ -1327,7 +1290,6 @@ public class scr_Shop : MonoBehaviour
     /// </summary>
     public virtual void OPEN_RESTORE_CONFIRM1()
     {
-        var highGraphics = true;
         CONFIRM =
             (GameObject)
                 Instantiate((GameObject)
@@ -1337,7 +1299,7 @@ public class scr_Shop : MonoBehaviour
         CONFIRM_TEXT = CONFIRM.transform.Find("TEXT").gameObject;
         CONFIRM_BUTTON_YES = CONFIRM.transform.Find("BUTTON_YES").gameObject;
         CONFIRM_BUTTON_NO = CONFIRM.transform.Find("BUTTON_NO").gameObject;
-        if (@global.OPTIONS_GRAPHICS == highGraphics)
+        if (@global.OPTIONS_GRAPHICS == true)
         {
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).characterSize = 1f;
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).fontSize = 64;
@@ -1388,7 +1350,6 @@ public class scr_Shop : MonoBehaviour
     /// </summary>
     public virtual void OPEN_RESTORE_CONFIRM2()
     {
-        var highGraphics = true;
         CONFIRM =
             (GameObject)
                 Instantiate((GameObject)
@@ -1397,7 +1358,7 @@ public class scr_Shop : MonoBehaviour
                         typeof (GameObject)));
         CONFIRM_TEXT = CONFIRM.transform.Find("TEXT").gameObject;
         CONFIRM_BUTTON_OK = CONFIRM.transform.Find("BUTTON_OK").gameObject;
-        if (@global.OPTIONS_GRAPHICS == highGraphics)
+        if (@global.OPTIONS_GRAPHICS == true)
         {
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).characterSize = 1f;
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).fontSize = 64;
@@ -1432,11 +1393,10 @@ public class scr_Shop : MonoBehaviour
     /// </summary>
     public virtual void ITEM_PRESSED()
     {
-        var trueValue = true;
         if (TAPPED_ITEM == Mathf.Round(@global.SHOP_OFFSET))
         {
             if (@global.SHOP_MODE == "CARS")
-                if (@global.SHOP_CARS_OWNED[(int) TAPPED_ITEM] == trueValue)
+                if (@global.SHOP_CARS_OWNED[(int) TAPPED_ITEM] == true)
                 {
                     // Selecting a different owned item puts the old one back to OWNED and marks
                     // the new one SELECTED. Both displays are refreshed and the selection shine
@@ -1463,7 +1423,7 @@ public class scr_Shop : MonoBehaviour
                 else
                     OPEN_CONFIRM_MENU();
             if (@global.SHOP_MODE == "LIGHTS")
-                if (@global.SHOP_LIGHTS_OWNED[(int) TAPPED_ITEM] == trueValue)
+                if (@global.SHOP_LIGHTS_OWNED[(int) TAPPED_ITEM] == true)
                 {
                     if (@global.SHOP_LIGHTS_SELECTED != TAPPED_ITEM)
                     {
@@ -1488,7 +1448,7 @@ public class scr_Shop : MonoBehaviour
                 else
                     OPEN_CONFIRM_MENU();
             if (@global.SHOP_MODE == "FOG")
-                if (@global.SHOP_FOG_OWNED[(int) TAPPED_ITEM] == trueValue)
+                if (@global.SHOP_FOG_OWNED[(int) TAPPED_ITEM] == true)
                 {
                     if (@global.SHOP_FOG_SELECTED != TAPPED_ITEM)
                     {

@@ -46,7 +46,6 @@ public class scr_Skull : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool TILT_SCREEN = true;
 		if(global.PAUSE>=0)
 		{
 			// Pause state 4 runs the growth; otherwise the skull follows device tilt when graphics
@@ -65,7 +64,7 @@ public class scr_Skull : MonoBehaviour
 					transform.Rotate(Vector3.forward*ROTATION*global.FRAME_SPEED);
 				}
 			}
-			else if(global.OPTIONS_GRAPHICS==TILT_SCREEN)
+			else if(global.OPTIONS_GRAPHICS==true)
 			{
 				// Captures the resting position and first tilt once, so later motion is relative
 				// to how the device was first held.

@@ -71,7 +71,6 @@ public class scr_Sound : MonoBehaviour
 	/// </summary>
 	public virtual void SETUP_AUDIO ()
 	{
-		bool ENABLED = true;
 		// playOnAwake is turned off on every source so nothing sounds until the game plays it.
 		global.SOUND_START = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 		global.SOUND_START.playOnAwake = false;
@@ -125,7 +124,7 @@ public class scr_Sound : MonoBehaviour
 		global.SOUND_ADD_MONEY.clip = Resources.Load("Sounds/ogg/snd_Add_Money") as AudioClip;
 		// Saved options are applied only after all sources exist, because the mute calls touch
 		// every one.
-		if(global.OPTIONS_SOUNDS==ENABLED)
+		if(global.OPTIONS_SOUNDS==true)
 		{
 			UNMUTE_SOUNDS();
 		}
@@ -133,7 +132,7 @@ public class scr_Sound : MonoBehaviour
 		{
 			MUTE_SOUNDS();
 		}
-		if(global.OPTIONS_MUSIC==ENABLED)
+		if(global.OPTIONS_MUSIC==true)
 		{
 			UNMUTE_MUSIC();
 		}

@@ -33,7 +33,6 @@ public class scr_Spawner : MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		var ON = true;
 		if (global.PAUSE == 0) {
 			// Distance accumulates at 720 units per second, so a target of 50 to 100 spawns a prop
 			// roughly every 0.07 to 0.14 seconds at zero difficulty.
@@ -71,7 +70,7 @@ public class scr_Spawner : MonoBehaviour {
 					TEMP = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/pfb_Prop_Billboard", typeof(GameObject)));
 					((scr_Prop)TEMP.GetComponent(typeof(scr_Prop))).TYPE = "BILLBOARD";
 					TEMP.transform.parent = global.PROPS.transform;
-				} else if (RANDOM < 60 && global.OPTIONS_GRAPHICS == ON) {
+				} else if (RANDOM < 60 && global.OPTIONS_GRAPHICS == true) {
 					TEMP = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/pfb_Prop_Pipe", typeof(GameObject)));
 					((scr_Prop)TEMP.GetComponent(typeof(scr_Prop))).TYPE = "PIPE";
 					TEMP.transform.parent = global.PROPS.transform;

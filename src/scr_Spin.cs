@@ -11,10 +11,9 @@ public class scr_Spin : MonoBehaviour {
 	}
 	
 	public virtual void Start() {
-		var ON = true;
 		// When more than one axis spins, each later line overwrites the earlier one, so only the
 		// last nonzero axis gets a random start.
-		if (RANDOM_START == ON) {
+		if (RANDOM_START == true) {
 			if (X_SPEED != 0) transform.localEulerAngles = new Vector3(Random.value * 360, 0, 0);
 			if (Y_SPEED != 0) transform.localEulerAngles = new Vector3(0, Random.value * 360, 0);
 			if (Z_SPEED != 0) transform.localEulerAngles = new Vector3(0, 0, Random.value * 360);

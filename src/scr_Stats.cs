@@ -40,7 +40,6 @@ public class scr_Stats : MonoBehaviour {
 	public virtual void Awake() => camera.aspect = global.SCREEN_ASPECT;
 	
 	public virtual void Start() {
-		var ON = true;
 		global.SOUND = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/pfb_Sound", typeof(GameObject)));
 		((scr_Sound)global.SOUND.GetComponent(typeof(scr_Sound))).SETUP_AUDIO();
 		
@@ -77,7 +76,7 @@ public class scr_Stats : MonoBehaviour {
 		
 		// High graphics use a larger font at smaller character size, keeping the same on-screen
 		// size with sharper text.
-		if (global.OPTIONS_GRAPHICS == ON) {
+		if (global.OPTIONS_GRAPHICS == true) {
 			((TextMesh)SCORES_TEXT.GetComponent(typeof(TextMesh))).characterSize = 1;
 			((TextMesh)SCORES_TEXT.GetComponent(typeof(TextMesh))).fontSize = 64;
 			((TextMesh)MEDALS_TEXT.GetComponent(typeof(TextMesh))).characterSize = 1;

@@ -12,11 +12,10 @@ public class scr_Stats_Score : MonoBehaviour {
 	}
 	
 	public virtual void Start() {
-		var ON = true;
 		NUM = transform.Find("NUM").gameObject;
 		SCORE = transform.Find("SCORE").gameObject;
 		
-		if (global.OPTIONS_GRAPHICS == ON) {
+		if (global.OPTIONS_GRAPHICS == true) {
 			((TextMesh)NUM.GetComponent(typeof(TextMesh))).characterSize = 1;
 			((TextMesh)NUM.GetComponent(typeof(TextMesh))).fontSize = 64;
 			((TextMesh)SCORE.GetComponent(typeof(TextMesh))).characterSize = 1;

@@ -23,9 +23,8 @@ public class scr_Wiggle : MonoBehaviour {
 	[HideInInspector]
 	public float Z_COUNT;
 	public virtual void Update () {
-		bool graphicsEnabled = true;
 		// When paused or with graphics off, the object keeps its last position.
-		if (global.PAUSE == 0 && global.OPTIONS_GRAPHICS == graphicsEnabled) {
+		if (global.PAUSE == 0 && global.OPTIONS_GRAPHICS == true) {
 			float newX;
 			Vector3 positionX;
 			float newY;
