@@ -1125,7 +1125,7 @@ public class scr_Control : MonoBehaviour
 		RAY = camera.ScreenPointToRay(Input.mousePosition);
 				RAY_HITS = Physics.RaycastAll(RAY, 1000);
 		// True when the ray from the pointer hits at least one collider within 1000 units.
-		return (RAY_HITS.Length > 0 ? 1 : 0) != 0;
+		return RAY_HITS.Length > 0;
 	}
 
 	public virtual void FADE_OUT(float DURATION, string GOTO)

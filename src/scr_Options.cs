@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 [System.Serializable]
 public  class scr_Options : MonoBehaviour
@@ -40,7 +39,7 @@ public  class scr_Options : MonoBehaviour
 		@global.PREFS = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/pfb_Prefs", typeof(GameObject)));
 		// Entering state 10 switches on menu input in Update. It also lets scr_Particle_Destroy
 		// timers run, because they only count while PAUSE is at least 0.
-		@global.PAUSE = (int)10;
+		@global.PAUSE = 10;
 		OPTIONS = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/Options/pfb_Options", typeof(GameObject)));
 		VIGNETTE = OPTIONS.transform.Find("VIGNETTE").gameObject;
 		// Widens the vignette to fit the screen. A localScale.y of 10 on a 1080x1920 screen gives
@@ -59,12 +58,12 @@ public  class scr_Options : MonoBehaviour
 		// of 1.
 		FADER.transform.renderer.material.SetColor("_TintColor", new Color(0, 0, 0, 0.55f));
 		FADER.AddComponent(typeof(scr_Fade_Out));
-		((scr_Fade_Out)FADER.GetComponent(typeof(scr_Fade_Out))).DURATION = (float)1;
+		((scr_Fade_Out)FADER.GetComponent(typeof(scr_Fade_Out))).DURATION = 1;
 		// Labels are set from the saved flags before the first frame, so they match the current
 		// settings.
-		if (!@global.OPTIONS_MUSIC) ((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "OFF" as String; else ((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "ON" as String;
-		if (!@global.OPTIONS_SOUNDS) ((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "OFF" as String; else ((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "ON" as String;
-		if (!@global.OPTIONS_GRAPHICS) ((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "LOW" as String; else ((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "HIGH" as String;
+		if (!@global.OPTIONS_MUSIC) ((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "OFF"; else ((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "ON";
+		if (!@global.OPTIONS_SOUNDS) ((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "OFF"; else ((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "ON";
+		if (!@global.OPTIONS_GRAPHICS) ((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "LOW"; else ((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "HIGH";
 		// Sizes the text for the loaded graphics setting. Toggling graphics later runs this again.
 		UPDATE_TEXT_QUALITY();
 	}
@@ -105,12 +104,12 @@ public  class scr_Options : MonoBehaviour
 					BUTTON_SOUNDS.transform.Find("MESH").renderer.material.SetColor("_TintColor", new Color(0.5f, 0.5f, 0.5f, 0));
 					if (!@global.OPTIONS_SOUNDS) {
 						@global.OPTIONS_SOUNDS = true;
-						((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "ON" as String;
+						((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "ON";
 						((scr_Sound)@global.SOUND.GetComponent(typeof(scr_Sound))).UNMUTE_SOUNDS();
 					}
 						else {
 						@global.OPTIONS_SOUNDS = false;
-						((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "OFF" as String;
+						((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "OFF";
 						((scr_Sound)@global.SOUND.GetComponent(typeof(scr_Sound))).MUTE_SOUNDS();
 					}
 					((scr_Prefs)@global.PREFS.GetComponent(typeof(scr_Prefs))).SET_PREFS();
@@ -120,12 +119,12 @@ public  class scr_Options : MonoBehaviour
 					BUTTON_MUSIC.transform.Find("MESH").renderer.material.SetColor("_TintColor", new Color(0.5f, 0.5f, 0.5f, 0));
 					if (!@global.OPTIONS_MUSIC) {
 						@global.OPTIONS_MUSIC = true;
-						((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "ON" as String;
+						((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "ON";
 						((scr_Sound)@global.SOUND.GetComponent(typeof(scr_Sound))).UNMUTE_MUSIC();
 					}
 						else {
 						@global.OPTIONS_MUSIC = false;
-						((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "OFF" as String;
+						((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "OFF";
 						((scr_Sound)@global.SOUND.GetComponent(typeof(scr_Sound))).MUTE_MUSIC();
 					}
 					((scr_Prefs)@global.PREFS.GetComponent(typeof(scr_Prefs))).SET_PREFS();
@@ -135,7 +134,7 @@ public  class scr_Options : MonoBehaviour
 					BUTTON_GRAPHICS.transform.Find("MESH").renderer.material.SetColor("_TintColor", new Color(0.5f, 0.5f, 0.5f, 0));
 					if (!@global.OPTIONS_GRAPHICS) {
 						@global.OPTIONS_GRAPHICS = true;
-						((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "HIGH" as String;
+						((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "HIGH";
 						// Texture limit 0 gives full resolution textures. The LOW branch sets 1,
 						// which drops the top mip level and halves texture width and height.
 						QualitySettings.masterTextureLimit = 0;
@@ -143,7 +142,7 @@ public  class scr_Options : MonoBehaviour
 					}
 						else {
 						@global.OPTIONS_GRAPHICS = false;
-						((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "LOW" as String;
+						((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").gameObject.GetComponent(typeof(TextMesh))).text = "LOW";
 						QualitySettings.masterTextureLimit = 1;
 						UPDATE_TEXT_QUALITY();
 					}
@@ -157,7 +156,7 @@ public  class scr_Options : MonoBehaviour
 					RESTORE_CONFIRM = (GameObject)Instantiate((GameObject)Resources.Load("Prefabs/Options/pfb_Restore_Confirm", typeof(GameObject)));
 					// State 12 hands input to the dialog branch. The menu buttons then stay inert
 					// until the dialog closes.
-					@global.PAUSE = (int)12;
+					@global.PAUSE = 12;
 					((scr_Prefs)@global.PREFS.GetComponent(typeof(scr_Prefs))).SET_PREFS();
 				}
 			}
@@ -191,18 +190,18 @@ public  class scr_Options : MonoBehaviour
 					position4.x = 0;
 					RESTORE_CONFIRM.transform.Find("BUTTON_OK").transform.position = position4;
 					RESTORE_PURCHASES();
-					((TextMesh)RESTORE_CONFIRM.transform.Find("TEXT").GetComponent(typeof(TextMesh))).text = "Purchases have been restored" as String;
+					((TextMesh)RESTORE_CONFIRM.transform.Find("TEXT").GetComponent(typeof(TextMesh))).text = "Purchases have been restored";
 					@global.SOUND_CLICK.Play();
 				}
 					else if (HIT.collider.name == "BUTTON_NO") {
-					@global.PAUSE = (int)10;
+					@global.PAUSE = 10;
 					// PAUSE is reset to 10 together with destroying the dialog. In state 10
 					// nothing reads RESTORE_CONFIRM.
 					Destroy(RESTORE_CONFIRM);
 					@global.SOUND_CLICK.Play();
 				}
 					else if (HIT.collider.name == "BUTTON_OK") {
-					@global.PAUSE = (int)10;
+					@global.PAUSE = 10;
 					Destroy(RESTORE_CONFIRM);
 					@global.SOUND_CLICK.Play();
 				}
@@ -216,7 +215,7 @@ public  class scr_Options : MonoBehaviour
 	/// </summary>
 	public  RaycastHit  GET_RAY_HITS (){
 		RAY = camera.ScreenPointToRay(Input.mousePosition);
-		RAY_HITS = Physics.RaycastAll(RAY, (float)300);
+		RAY_HITS = Physics.RaycastAll(RAY, 300);
 		// RaycastAll does not return hits in distance order, so the nearest is taken. Update calls
 		// this only after RAY_CHECK, as an empty array cannot be indexed.
 		RaycastHit NEAREST = RAY_HITS[0];
@@ -229,7 +228,7 @@ public  class scr_Options : MonoBehaviour
 	/// </summary>
 	public  bool  RAY_CHECK (){
 		RAY = camera.ScreenPointToRay(Input.mousePosition);
-		RAY_HITS = Physics.RaycastAll(RAY, (float)300);
+		RAY_HITS = Physics.RaycastAll(RAY, 300);
 		return RAY_HITS.Length > 0;
 	}
 	
@@ -237,14 +236,14 @@ public  class scr_Options : MonoBehaviour
 	/// Changing PAUSE to 11 first stops all menu input while the fade runs.
 	/// </summary>
 	public  void  BACK_FADE (){
-		@global.PAUSE = (int)11;
+		@global.PAUSE = 11;
 		// Replaces the dim fader with an opaque black material that starts at alpha 0. scr_Fade_In
 		// then fades to black over 0.5 and loads the "Game" scene.
 		FADER.renderer.material = (Material)Resources.Load("Materials/mat_Black", typeof(Material));
 		FADER.transform.renderer.material.SetColor("_TintColor", new Color(0, 0, 0, 0));
 		FADER.AddComponent(typeof(scr_Fade_In));
-		((scr_Fade_In)FADER.GetComponent(typeof(scr_Fade_In))).DURATION = (float)0.5f;
-		((scr_Fade_In)FADER.GetComponent(typeof(scr_Fade_In))).GOTO = "Game" as String;
+		((scr_Fade_In)FADER.GetComponent(typeof(scr_Fade_In))).DURATION = 0.5f;
+		((scr_Fade_In)FADER.GetComponent(typeof(scr_Fade_In))).GOTO = "Game";
 	}
 	
 	/// <summary>
@@ -253,44 +252,44 @@ public  class scr_Options : MonoBehaviour
 	/// </summary>
 	public  void  UPDATE_TEXT_QUALITY (){
 		if (!@global.OPTIONS_GRAPHICS) {
-			((TextMesh)OPTIONS.transform.Find("TITLE").GetComponent(typeof(TextMesh))).characterSize = (float)2;
-			((TextMesh)OPTIONS.transform.Find("TITLE").GetComponent(typeof(TextMesh))).fontSize = (int)32;
-			((TextMesh)BUTTON_SOUNDS.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = (float)2;
-			((TextMesh)BUTTON_SOUNDS.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = (int)32;
-			((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = (float)2;
-			((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = (int)32;
-			((TextMesh)BUTTON_MUSIC.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = (float)2;
-			((TextMesh)BUTTON_MUSIC.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = (int)32;
-			((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = (float)2;
-			((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = (int)32;
-			((TextMesh)BUTTON_GRAPHICS.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = (float)2;
-			((TextMesh)BUTTON_GRAPHICS.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = (int)32;
-			((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = (float)2;
-			((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = (int)32;
-			((TextMesh)((Transform)BUTTON_RESTORE.transform.GetChild(0)).transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = (float)2;
-			((TextMesh)((Transform)BUTTON_RESTORE.transform.GetChild(0)).transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = (int)32;
-			((TextMesh)((Transform)BUTTON_BACK.transform.GetChild(0)).transform.Find("TEXT").GetComponent(typeof(TextMesh))).characterSize = (float)2;
-			((TextMesh)((Transform)BUTTON_BACK.transform.GetChild(0)).transform.Find("TEXT").GetComponent(typeof(TextMesh))).fontSize = (int)32;
+			((TextMesh)OPTIONS.transform.Find("TITLE").GetComponent(typeof(TextMesh))).characterSize = 2;
+			((TextMesh)OPTIONS.transform.Find("TITLE").GetComponent(typeof(TextMesh))).fontSize = 32;
+			((TextMesh)BUTTON_SOUNDS.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = 2;
+			((TextMesh)BUTTON_SOUNDS.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = 32;
+			((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = 2;
+			((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = 32;
+			((TextMesh)BUTTON_MUSIC.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = 2;
+			((TextMesh)BUTTON_MUSIC.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = 32;
+			((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = 2;
+			((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = 32;
+			((TextMesh)BUTTON_GRAPHICS.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = 2;
+			((TextMesh)BUTTON_GRAPHICS.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = 32;
+			((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = 2;
+			((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = 32;
+			((TextMesh)BUTTON_RESTORE.transform.GetChild(0).transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = 2;
+			((TextMesh)BUTTON_RESTORE.transform.GetChild(0).transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = 32;
+			((TextMesh)BUTTON_BACK.transform.GetChild(0).transform.Find("TEXT").GetComponent(typeof(TextMesh))).characterSize = 2;
+			((TextMesh)BUTTON_BACK.transform.GetChild(0).transform.Find("TEXT").GetComponent(typeof(TextMesh))).fontSize = 32;
 		}
 			else {
-			((TextMesh)OPTIONS.transform.Find("TITLE").GetComponent(typeof(TextMesh))).characterSize = (float)1;
-			((TextMesh)OPTIONS.transform.Find("TITLE").GetComponent(typeof(TextMesh))).fontSize = (int)64;
-			((TextMesh)BUTTON_SOUNDS.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = (float)1;
-			((TextMesh)BUTTON_SOUNDS.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = (int)64;
-			((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = (float)1;
-			((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = (int)64;
-			((TextMesh)BUTTON_MUSIC.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = (float)1;
-			((TextMesh)BUTTON_MUSIC.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = (int)64;
-			((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = (float)1;
-			((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = (int)64;
-			((TextMesh)BUTTON_GRAPHICS.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = (float)1;
-			((TextMesh)BUTTON_GRAPHICS.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = (int)64;
-			((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = (float)1;
-			((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = (int)64;
-			((TextMesh)((Transform)BUTTON_RESTORE.transform.GetChild(0)).transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = (float)1;
-			((TextMesh)((Transform)BUTTON_RESTORE.transform.GetChild(0)).transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = (int)64;
-			((TextMesh)((Transform)BUTTON_BACK.transform.GetChild(0)).transform.Find("TEXT").GetComponent(typeof(TextMesh))).characterSize = (float)1;
-			((TextMesh)((Transform)BUTTON_BACK.transform.GetChild(0)).transform.Find("TEXT").GetComponent(typeof(TextMesh))).fontSize = (int)64;
+			((TextMesh)OPTIONS.transform.Find("TITLE").GetComponent(typeof(TextMesh))).characterSize = 1;
+			((TextMesh)OPTIONS.transform.Find("TITLE").GetComponent(typeof(TextMesh))).fontSize = 64;
+			((TextMesh)BUTTON_SOUNDS.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = 1;
+			((TextMesh)BUTTON_SOUNDS.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = 64;
+			((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = 1;
+			((TextMesh)BUTTON_SOUNDS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = 64;
+			((TextMesh)BUTTON_MUSIC.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = 1;
+			((TextMesh)BUTTON_MUSIC.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = 64;
+			((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = 1;
+			((TextMesh)BUTTON_MUSIC.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = 64;
+			((TextMesh)BUTTON_GRAPHICS.transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = 1;
+			((TextMesh)BUTTON_GRAPHICS.transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = 64;
+			((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).characterSize = 1;
+			((TextMesh)BUTTON_GRAPHICS.transform.Find("VALUE").GetComponent(typeof(TextMesh))).fontSize = 64;
+			((TextMesh)BUTTON_RESTORE.transform.GetChild(0).transform.Find("NAME").GetComponent(typeof(TextMesh))).characterSize = 1;
+			((TextMesh)BUTTON_RESTORE.transform.GetChild(0).transform.Find("NAME").GetComponent(typeof(TextMesh))).fontSize = 64;
+			((TextMesh)BUTTON_BACK.transform.GetChild(0).transform.Find("TEXT").GetComponent(typeof(TextMesh))).characterSize = 1;
+			((TextMesh)BUTTON_BACK.transform.GetChild(0).transform.Find("TEXT").GetComponent(typeof(TextMesh))).fontSize = 64;
 		}
 	}
 	
@@ -301,7 +300,7 @@ public  class scr_Options : MonoBehaviour
 		// currently showing. AD_SHOWING is then cleared so the state stays in step.
 		if (GameObject.Find("AD") != null && @global.REMOVE_ADS == true && @global.AD_SHOWING == true) {
 			((scr_Ad_Controller)@global.AD.GetComponent(typeof(scr_Ad_Controller))).HIDE_BANNER();
-			@global.AD_SHOWING = (bool)false;
+			@global.AD_SHOWING = false;
 		}
 	}
 	

@@ -10,10 +10,10 @@ public  class scr_Particle_Destroy : MonoBehaviour
 	public  float DURATION;
 	
 	public  void  Start (){
-		COUNT = (float)0;
+		COUNT = 0;
 		// Uses the system's configured duration, so particles still alive after that time are
 		// removed along with it.
-		DURATION = (float)((ParticleSystem)GetComponent(typeof(ParticleSystem))).duration;
+		DURATION = ((ParticleSystem)GetComponent(typeof(ParticleSystem))).duration;
 	}
 	
 	public  void  Update (){
@@ -22,7 +22,7 @@ public  class scr_Particle_Destroy : MonoBehaviour
 			COUNT += @global.TIME;
 			// Destroys the parent object, which must exist, so the whole effect is removed and not
 			// just this emitter.
-			if (COUNT >= DURATION) Destroy(((GameObject)((Transform)transform.parent).gameObject));
+			if (COUNT >= DURATION) Destroy(transform.parent.gameObject);
 		}
 	}
 	

@@ -207,18 +207,16 @@ public class scr_Shop : MonoBehaviour
             ((TextMesh) MONEY_TEXT.GetComponent(typeof (TextMesh))).characterSize = 1f;
             ((TextMesh) MONEY_TEXT.GetComponent(typeof (TextMesh))).fontSize = 64;
             ((TextMesh)
-                ((Transform) MORE.transform.GetChild(0)).transform.GetChild(0).GetComponent
+                MORE.transform.GetChild(0).transform.GetChild(0).GetComponent
                     (typeof (TextMesh))).characterSize = 2f;
             ((TextMesh)
-                ((Transform) MORE.transform.GetChild(0)).transform.GetChild(0).GetComponent
+                MORE.transform.GetChild(0).transform.GetChild(0).GetComponent
                     (typeof (TextMesh))).fontSize = 32;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) BUTTON_BACK.transform.GetChild(0)).transform.Find("TEXT"))
+                BUTTON_BACK.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).characterSize = 1f;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) BUTTON_BACK.transform.GetChild(0)).transform.Find("TEXT"))
+                BUTTON_BACK.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).fontSize = 64;
         }
         else
@@ -226,18 +224,16 @@ public class scr_Shop : MonoBehaviour
             ((TextMesh) MONEY_TEXT.GetComponent(typeof (TextMesh))).characterSize = 2f;
             ((TextMesh) MONEY_TEXT.GetComponent(typeof (TextMesh))).fontSize = 32;
             ((TextMesh)
-                ((Transform) MORE.transform.GetChild(0)).transform.GetChild(0).GetComponent
+                MORE.transform.GetChild(0).transform.GetChild(0).GetComponent
                     (typeof (TextMesh))).characterSize = 4f;
             ((TextMesh)
-                ((Transform) MORE.transform.GetChild(0)).transform.GetChild(0).GetComponent
+                MORE.transform.GetChild(0).transform.GetChild(0).GetComponent
                     (typeof (TextMesh))).fontSize = 16;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) BUTTON_BACK.transform.GetChild(0)).transform.Find("TEXT"))
+                BUTTON_BACK.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).characterSize = 2f;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) BUTTON_BACK.transform.GetChild(0)).transform.Find("TEXT"))
+                BUTTON_BACK.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).fontSize = 32;
         }
         // All four tabs start lowered at -0.4 and dimmed to alpha 0.25. The block below then
@@ -422,7 +418,7 @@ public class scr_Shop : MonoBehaviour
                 else if (HIT.collider.name == "BUTTON_BACK")
                 {
                     ACTION = "BACK";
-                    ((Transform) BUTTON_BACK.transform.GetChild(0)).transform.localScale =
+                    BUTTON_BACK.transform.GetChild(0).transform.localScale =
                         new Vector3(0.95f, 0.95f, 0.95f);
                 }
                 else if (HIT.collider.name == "TAB_CARS")
@@ -480,7 +476,7 @@ public class scr_Shop : MonoBehaviour
                     {
                         ACTION = "MONEY";
                         MONEY_SCALER.transform.localScale = new Vector3(0.95f, 0.95f, 0.95f);
-                        ((Transform) MORE.transform.GetChild(0)).transform.localScale =
+                        MORE.transform.GetChild(0).transform.localScale =
                             new Vector3(0.95f, 0.95f, 0.95f);
                     }
                 // Any press that claimed no control becomes a scroll, but only while no confirm
@@ -499,19 +495,19 @@ public class scr_Shop : MonoBehaviour
                     if (HIT.collider.name == "BUTTON_OK")
                     {
                         ACTION = "OK";
-                        ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.localScale =
+                        CONFIRM_BUTTON_OK.transform.GetChild(0).transform.localScale =
                             new Vector3(0.95f, 0.95f, 0.95f);
                     }
                     else if (HIT.collider.name == "BUTTON_YES")
                     {
                         ACTION = "YES";
-                        ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.localScale =
+                        CONFIRM_BUTTON_YES.transform.GetChild(0).transform.localScale =
                             new Vector3(0.95f, 0.95f, 0.95f);
                     }
                     else if (HIT.collider.name == "BUTTON_NO")
                     {
                         ACTION = "NO";
-                        ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.localScale =
+                        CONFIRM_BUTTON_NO.transform.GetChild(0).transform.localScale =
                             new Vector3(0.95f, 0.95f, 0.95f);
                     }
                 }
@@ -519,19 +515,19 @@ public class scr_Shop : MonoBehaviour
                     if (HIT.collider.name == "BUTTON_OK")
                     {
                         ACTION = "OK";
-                        ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.localScale =
+                        CONFIRM_BUTTON_OK.transform.GetChild(0).transform.localScale =
                             new Vector3(0.95f, 0.95f, 0.95f);
                     }
                     else if (HIT.collider.name == "BUTTON_YES")
                     {
                         ACTION = "YES";
-                        ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.localScale =
+                        CONFIRM_BUTTON_YES.transform.GetChild(0).transform.localScale =
                             new Vector3(0.95f, 0.95f, 0.95f);
                     }
                     else if (HIT.collider.name == "BUTTON_NO")
                     {
                         ACTION = "NO";
-                        ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.localScale =
+                        CONFIRM_BUTTON_NO.transform.GetChild(0).transform.localScale =
                             new Vector3(0.95f, 0.95f, 0.95f);
                     }
             }
@@ -550,7 +546,7 @@ public class scr_Shop : MonoBehaviour
                                     typeof (scr_Shop_Item))).SCALER2.transform.localScale =
                                 new Vector3(1f, 1f, 1f);
                         else if (ACTION == "BACK")
-                            ((Transform) BUTTON_BACK.transform.GetChild(0)).transform.localScale =
+                            BUTTON_BACK.transform.GetChild(0).transform.localScale =
                                 new Vector3(1f, 1f, 1f);
                         else if (ACTION == "CARS")
                         {
@@ -587,7 +583,7 @@ public class scr_Shop : MonoBehaviour
                         else if (ACTION == "MONEY")
                         {
                             MONEY_SCALER.transform.localScale = new Vector3(1f, 1f, 1f);
-                            ((Transform) MORE.transform.GetChild(0)).transform.localScale =
+                            MORE.transform.GetChild(0).transform.localScale =
                                 new Vector3(1f, 1f, 1f);
                         }
                         ACTION = "SCROLL";
@@ -613,7 +609,7 @@ public class scr_Shop : MonoBehaviour
                         // and ACTION is cleared, so the release does nothing.
                         if (HIT.collider.name != "BUTTON_OK")
                         {
-                            ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.localScale =
+                            CONFIRM_BUTTON_OK.transform.GetChild(0).transform.localScale =
                                 new Vector3(1f, 1f, 1f);
                             ACTION = string.Empty;
                         }
@@ -623,14 +619,14 @@ public class scr_Shop : MonoBehaviour
                         if (HIT.collider.name != "BUTTON_YES")
                         {
                             print("OFF YES");
-                            ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.
+                            CONFIRM_BUTTON_YES.transform.GetChild(0).transform.
                                 localScale = new Vector3(1f, 1f, 1f);
                             ACTION = string.Empty;
                         }
                     }
                     else if (ACTION == "NO" && HIT.collider.name != "BUTTON_NO")
                     {
-                        ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.localScale =
+                        CONFIRM_BUTTON_NO.transform.GetChild(0).transform.localScale =
                             new Vector3(1f, 1f, 1f);
                         ACTION = string.Empty;
                     }
@@ -640,7 +636,7 @@ public class scr_Shop : MonoBehaviour
                     {
                         if (HIT.collider.name != "BUTTON_OK")
                         {
-                            ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.localScale
+                            CONFIRM_BUTTON_OK.transform.GetChild(0).transform.localScale
                                 = new Vector3(1f, 1f, 1f);
                             ACTION = string.Empty;
                         }
@@ -649,14 +645,14 @@ public class scr_Shop : MonoBehaviour
                     {
                         if (HIT.collider.name != "BUTTON_YES")
                         {
-                            ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.localScale
+                            CONFIRM_BUTTON_YES.transform.GetChild(0).transform.localScale
                                 = new Vector3(1f, 1f, 1f);
                             ACTION = string.Empty;
                         }
                     }
                     else if (ACTION == "NO" && HIT.collider.name != "BUTTON_NO")
                     {
-                        ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.localScale
+                        CONFIRM_BUTTON_NO.transform.GetChild(0).transform.localScale
                             = new Vector3(1f, 1f, 1f);
                         ACTION = string.Empty;
                     }
@@ -682,7 +678,7 @@ public class scr_Shop : MonoBehaviour
                 }
                 else if (ACTION == "BACK")
                 {
-                    ((Transform) BUTTON_BACK.transform.GetChild(0)).transform.localScale = new Vector3
+                    BUTTON_BACK.transform.GetChild(0).transform.localScale = new Vector3
                         (1f, 1f, 1f);
                     @global.SOUND_CLICK.Play();
                     BACK_FADE();
@@ -797,7 +793,7 @@ public class scr_Shop : MonoBehaviour
                 else if (ACTION == "MORE" || ACTION == "MONEY")
                 {
                     MONEY_SCALER.transform.localScale = new Vector3(1f, 1f, 1f);
-                    ((Transform) MORE.transform.GetChild(0)).transform.localScale = new Vector3(1f,
+                    MORE.transform.GetChild(0).transform.localScale = new Vector3(1f,
                         1f, 1f);
                     if (@global.SHOP_MODE != "MORE")
                     {
@@ -838,7 +834,7 @@ public class scr_Shop : MonoBehaviour
                     {
                         if (HIT.collider.name == "BUTTON_OK")
                         {
-                            ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.localScale
+                            CONFIRM_BUTTON_OK.transform.GetChild(0).transform.localScale
                                 = new Vector3(1f, 1f, 1f);
                             CLOSE_CONFIRM_MENU();
                         }
@@ -925,8 +921,7 @@ public class scr_Shop : MonoBehaviour
                             // The shine must be created after REFRESH_ITEMS, because it is
                             // attached to the rebuilt item object at TAPPED_ITEM.
                             CREATE_SHINE(10f);
-                            ((Transform)
-                                CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.localScale =
+                            CONFIRM_BUTTON_YES.transform.GetChild(0).transform.localScale =
                                 new Vector3(1f, 1f, 1f);
                             CLOSE_CONFIRM_MENU();
                             ((scr_Prefs) @global.PREFS.GetComponent(typeof (scr_Prefs))).SET_PREFS
@@ -937,7 +932,7 @@ public class scr_Shop : MonoBehaviour
                     else if (ACTION == "NO")
                         if (HIT.collider.name == "BUTTON_NO")
                         {
-                            ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.
+                            CONFIRM_BUTTON_NO.transform.GetChild(0).transform.
                                 localScale = new Vector3(1f, 1f, 1f);
                             CLOSE_CONFIRM_MENU();
                         }
@@ -947,14 +942,14 @@ public class scr_Shop : MonoBehaviour
                     {
                         if (HIT.collider.name == "BUTTON_OK")
                         {
-                            ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.
+                            CONFIRM_BUTTON_OK.transform.GetChild(0).transform.
                                 localScale = new Vector3(1f, 1f, 1f);
                             CLOSE_CONFIRM_MENU();
                         }
                     }
                     else if (ACTION == "YES")
                     {
-                        ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.localScale
+                        CONFIRM_BUTTON_YES.transform.GetChild(0).transform.localScale
                             = new Vector3(1f, 1f, 1f);
                         // The restore request is sent before the first dialog is closed and the
                         // second one opened. CONFIRM then refers to the second dialog.
@@ -964,7 +959,7 @@ public class scr_Shop : MonoBehaviour
                     }
                     else if (ACTION == "NO")
                     {
-                        ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.localScale
+                        CONFIRM_BUTTON_NO.transform.GetChild(0).transform.localScale
                             = new Vector3(1f, 1f, 1f);
                         CLOSE_CONFIRM_MENU();
                     }
@@ -1135,8 +1130,8 @@ public class scr_Shop : MonoBehaviour
             yesPos.x = 2;
             CONFIRM_BUTTON_YES.transform.position = yesPos;
             ((TextMesh)
-                ((Transform) ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.
-                    Find("TEXT")).GetComponent(typeof (TextMesh))).text = "YES!";
+                CONFIRM_BUTTON_YES.transform.GetChild(0).transform.
+                    Find("TEXT").GetComponent(typeof (TextMesh))).text = "YES!";
             CONFIRM_BUTTON_YES.transform.parent = CONFIRM.transform;
             CONFIRM_BUTTON_YES.name = "BUTTON_YES";
             CONFIRM_BUTTON_NO =
@@ -1149,47 +1144,39 @@ public class scr_Shop : MonoBehaviour
             noPos.x = -2;
             CONFIRM_BUTTON_NO.transform.position = noPos;
             ((TextMesh)
-                ((Transform) ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.
-                    Find("TEXT")).GetComponent(typeof (TextMesh))).text = "NO...";
+                CONFIRM_BUTTON_NO.transform.GetChild(0).transform.
+                    Find("TEXT").GetComponent(typeof (TextMesh))).text = "NO...";
             CONFIRM_BUTTON_NO.transform.parent = CONFIRM.transform;
             CONFIRM_BUTTON_NO.name = "BUTTON_NO";
             if (@global.OPTIONS_GRAPHICS == true)
             {
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).characterSize = 1f;
+                    CONFIRM_BUTTON_YES.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).characterSize = 1f;
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).fontSize = 64;
+                    CONFIRM_BUTTON_YES.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).fontSize = 64;
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).characterSize = 1f;
+                    CONFIRM_BUTTON_NO.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).characterSize = 1f;
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).fontSize = 64;
+                    CONFIRM_BUTTON_NO.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).fontSize = 64;
             }
             else
             {
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).characterSize = 2f;
+                    CONFIRM_BUTTON_YES.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).characterSize = 2f;
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).fontSize = 32;
+                    CONFIRM_BUTTON_YES.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).fontSize = 32;
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).characterSize = 2f;
+                    CONFIRM_BUTTON_NO.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).characterSize = 2f;
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).fontSize = 32;
+                    CONFIRM_BUTTON_NO.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).fontSize = 32;
             }
         }
         if (CONFIRM_MODE == "NOTENOUGH")
@@ -1204,31 +1191,27 @@ public class scr_Shop : MonoBehaviour
                             "Prefabs/Shop/pfb_Shop_Confirm_Button",
                             typeof (GameObject)));
             ((TextMesh)
-                ((Transform) ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.
-                    Find("TEXT")).GetComponent(typeof (TextMesh))).text = "OK";
+                CONFIRM_BUTTON_OK.transform.GetChild(0).transform.
+                    Find("TEXT").GetComponent(typeof (TextMesh))).text = "OK";
             CONFIRM_BUTTON_OK.transform.parent = CONFIRM.transform;
             CONFIRM_BUTTON_OK.name = "BUTTON_OK";
             if (@global.OPTIONS_GRAPHICS == true)
             {
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).characterSize = 1f;
+                    CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).characterSize = 1f;
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).fontSize = 64;
+                    CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).fontSize = 64;
             }
             else
             {
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).characterSize = 2f;
+                    CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).characterSize = 2f;
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).fontSize = 32;
+                    CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).fontSize = 32;
             }
         }
         if (CONFIRM_MODE == "LOCKED")
@@ -1241,31 +1224,27 @@ public class scr_Shop : MonoBehaviour
                             "Prefabs/Shop/pfb_Shop_Confirm_Button",
                             typeof (GameObject)));
             ((TextMesh)
-                ((Transform) ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.
-                    Find("TEXT")).GetComponent(typeof (TextMesh))).text = "OK";
+                CONFIRM_BUTTON_OK.transform.GetChild(0).transform.
+                    Find("TEXT").GetComponent(typeof (TextMesh))).text = "OK";
             CONFIRM_BUTTON_OK.transform.parent = CONFIRM.transform;
             CONFIRM_BUTTON_OK.name = "BUTTON_OK";
             if (@global.OPTIONS_GRAPHICS == true)
             {
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).characterSize = 1f;
+                    CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).characterSize = 1f;
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).fontSize = 64;
+                    CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).fontSize = 64;
             }
             else
             {
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).characterSize = 2f;
+                    CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).characterSize = 2f;
                 ((TextMesh)
-                    ((Transform)
-                        ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find(
-                            "TEXT")).GetComponent(typeof (TextMesh))).fontSize = 32;
+                    CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find(
+                            "TEXT").GetComponent(typeof (TextMesh))).fontSize = 32;
             }
         }
         // The state becomes ITEM whatever the mode, which routes the next presses to the dialog
@@ -1304,20 +1283,16 @@ public class scr_Shop : MonoBehaviour
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).characterSize = 1f;
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).fontSize = 64;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.Find("TEXT"))
+                CONFIRM_BUTTON_YES.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).characterSize = 1f;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.Find("TEXT"))
+                CONFIRM_BUTTON_YES.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).fontSize = 64;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.Find("TEXT"))
+                CONFIRM_BUTTON_NO.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).characterSize = 1f;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.Find("TEXT"))
+                CONFIRM_BUTTON_NO.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).fontSize = 64;
         }
         else
@@ -1325,20 +1300,16 @@ public class scr_Shop : MonoBehaviour
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).characterSize = 2f;
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).fontSize = 32;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.Find("TEXT"))
+                CONFIRM_BUTTON_YES.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).characterSize = 2f;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_YES.transform.GetChild(0)).transform.Find("TEXT"))
+                CONFIRM_BUTTON_YES.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).fontSize = 32;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.Find("TEXT"))
+                CONFIRM_BUTTON_NO.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).characterSize = 2f;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_NO.transform.GetChild(0)).transform.Find("TEXT"))
+                CONFIRM_BUTTON_NO.transform.GetChild(0).transform.Find("TEXT")
                     .GetComponent(typeof (TextMesh))).fontSize = 32;
         }
         CONFIRM_MENU_STATE = "RESTORE";
@@ -1363,12 +1334,10 @@ public class scr_Shop : MonoBehaviour
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).characterSize = 1f;
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).fontSize = 64;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find("TEXT")).
+                CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find("TEXT").
                     GetComponent(typeof (TextMesh))).characterSize = 1f;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find("TEXT")).
+                CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find("TEXT").
                     GetComponent(typeof (TextMesh))).fontSize = 64;
         }
         else
@@ -1376,12 +1345,10 @@ public class scr_Shop : MonoBehaviour
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).characterSize = 2f;
             ((TextMesh) CONFIRM_TEXT.GetComponent(typeof (TextMesh))).fontSize = 32;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find("TEXT")).
+                CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find("TEXT").
                     GetComponent(typeof (TextMesh))).characterSize = 2f;
             ((TextMesh)
-                ((Transform)
-                    ((Transform) CONFIRM_BUTTON_OK.transform.GetChild(0)).transform.Find("TEXT")).
+                CONFIRM_BUTTON_OK.transform.GetChild(0).transform.Find("TEXT").
                     GetComponent(typeof (TextMesh))).fontSize = 32;
         }
         CONFIRM_MENU_STATE = "RESTORE";
@@ -1500,16 +1467,15 @@ public class scr_Shop : MonoBehaviour
     {
         // The shine is attached to the item's second-level child and copies its scale, so it lines
         // up with the item's visible graphic.
-        var itemTransform = ((Transform)
-                    ((Transform) @global.SHOP_ITEM_ARRAY[(int) TAPPED_ITEM].transform.GetChild(0))
-                        .transform.GetChild(0)).transform;
+        var itemTransform = @global.SHOP_ITEM_ARRAY[(int) TAPPED_ITEM].transform.GetChild(0)
+                        .transform.GetChild(0).transform;
         var shine =
             (GameObject)
                 Instantiate((GameObject)
                     Resources.Load("Prefabs/Shop/pfb_Shop_Shine", typeof (GameObject)));
         var shineX = itemTransform.transform.position.x;
         var shinePos = shine.transform.position;
-        shinePos.x = (float) shineX;
+        shinePos.x = shineX;
         shine.transform.position = shinePos;
         shine.transform.localScale = itemTransform.transform.localScale;
         shine.transform.parent = itemTransform;
