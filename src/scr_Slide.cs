@@ -37,7 +37,7 @@ public class scr_Slide : MonoBehaviour
 					{
 						// Ease-out: a quarter sine wave rising from 0 to DISTANCE at TIME equal to
 						// DURATION.
-						STEP = DISTANCE*Mathf.Cos(TIME/(DURATION*2/3.1415926535897932384626433832792f)-(3.1415926535897932384626433832792f/2));
+						STEP = DISTANCE*Mathf.Cos(TIME/(DURATION*2/global.PI)-(global.PI/2));
 					}
 				}
 				else
@@ -46,13 +46,13 @@ public class scr_Slide : MonoBehaviour
 					{
 						// Ease-in: starts flat and reaches DISTANCE when the cosine hits zero at
 						// TIME equal to DURATION.
-						STEP = DISTANCE*Mathf.Cos(TIME/(DURATION*2/3.1415926535897932384626433832792f)+3.1415926535897932384626433832792f)+DISTANCE;
+						STEP = DISTANCE*Mathf.Cos(TIME/(DURATION*2/global.PI)+global.PI)+DISTANCE;
 					}
 					else
 					{
 						// Ease in and out: a half cosine from 0 to DISTANCE, e.g. halfway through
 						// it has covered DISTANCE/2.
-						STEP = DISTANCE/2*Mathf.Cos(TIME/(DURATION/3.1415926535897932384626433832792f)+3.1415926535897932384626433832792f)+DISTANCE/2;
+						STEP = DISTANCE/2*Mathf.Cos(TIME/(DURATION/global.PI)+global.PI)+DISTANCE/2;
 					}
 				}
 				// DELTA holds the distance already applied, so STEP becomes the increment for this
