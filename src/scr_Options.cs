@@ -44,10 +44,10 @@ public  class scr_Options : MonoBehaviour
 		VIGNETTE = OPTIONS.transform.Find("VIGNETTE").gameObject;
 		// Widens the vignette to fit the screen. A localScale.y of 10 on a 1080x1920 screen gives
 		// 10 / 1.778 * 1.05, about 5.9, so the 5% extra keeps the edges covered.
-		float a = VIGNETTE.transform.localScale.y / (@global.SCREEN_HEIGHT / @global.SCREEN_WIDTH) * 1.05f;
-		Vector3 scale = VIGNETTE.transform.localScale;
-		scale.x = a;
-		VIGNETTE.transform.localScale = scale;
+		float SCALE = VIGNETTE.transform.localScale.y / (@global.SCREEN_HEIGHT / @global.SCREEN_WIDTH) * 1.05f;
+		Vector3 VIGNETTE_SCALE = VIGNETTE.transform.localScale;
+		VIGNETTE_SCALE.x = SCALE;
+		VIGNETTE.transform.localScale = VIGNETTE_SCALE;
 		BUTTON_BACK = OPTIONS.transform.Find("BUTTON_BACK").gameObject;
 		BUTTON_MUSIC = OPTIONS.transform.Find("BUTTON_MUSIC").gameObject;
 		BUTTON_SOUNDS = OPTIONS.transform.Find("BUTTON_SOUNDS").gameObject;
@@ -180,15 +180,15 @@ public  class scr_Options : MonoBehaviour
 				if (HIT.collider.name == "BUTTON_YES") {
 					// Moves YES and NO to x = -16 and OK to x = 0. This swaps the question layout
 					// for the result layout in place.
-					Vector3 position = RESTORE_CONFIRM.transform.Find("BUTTON_NO").transform.position;
-					position.x = -16;
-					RESTORE_CONFIRM.transform.Find("BUTTON_NO").transform.position = position;
-					Vector3 position2 = RESTORE_CONFIRM.transform.Find("BUTTON_YES").transform.position;
-					position2.x = -16;
-					RESTORE_CONFIRM.transform.Find("BUTTON_YES").transform.position = position2;
-					Vector3 position4 = RESTORE_CONFIRM.transform.Find("BUTTON_OK").transform.position;
-					position4.x = 0;
-					RESTORE_CONFIRM.transform.Find("BUTTON_OK").transform.position = position4;
+					Vector3 NO_POSITION = RESTORE_CONFIRM.transform.Find("BUTTON_NO").transform.position;
+					NO_POSITION.x = -16;
+					RESTORE_CONFIRM.transform.Find("BUTTON_NO").transform.position = NO_POSITION;
+					Vector3 YES_POSITION = RESTORE_CONFIRM.transform.Find("BUTTON_YES").transform.position;
+					YES_POSITION.x = -16;
+					RESTORE_CONFIRM.transform.Find("BUTTON_YES").transform.position = YES_POSITION;
+					Vector3 OK_POSITION = RESTORE_CONFIRM.transform.Find("BUTTON_OK").transform.position;
+					OK_POSITION.x = 0;
+					RESTORE_CONFIRM.transform.Find("BUTTON_OK").transform.position = OK_POSITION;
 					RESTORE_PURCHASES();
 					((TextMesh)RESTORE_CONFIRM.transform.Find("TEXT").GetComponent(typeof(TextMesh))).text = "Purchases have been restored";
 					@global.SOUND_CLICK.Play();

@@ -126,25 +126,25 @@ void  Start (){
 		// Each icon's x scale is multiplied by STRETCH_ASPECT to undo horizontal stretching. The
 		// multiply is applied to the prefab's fresh scale each load, so it is not compounded, e.g.
 		// 1.0 * 0.75 gives 0.75.
-		float _x_ = @global.BUTTON_SHOP.transform.GetChild(0).transform.Find("COIN").transform.localScale.x * @global.STRETCH_ASPECT;
-		Vector3 _scale_ = @global.BUTTON_SHOP.transform.GetChild(0).transform.Find("COIN").transform.localScale;
-		_scale_.x = _x_;
-		@global.BUTTON_SHOP.transform.GetChild(0).transform.Find("COIN").transform.localScale = _scale_;
+		float COIN_X = @global.BUTTON_SHOP.transform.GetChild(0).transform.Find("COIN").transform.localScale.x * @global.STRETCH_ASPECT;
+		Vector3 COIN_SCALE = @global.BUTTON_SHOP.transform.GetChild(0).transform.Find("COIN").transform.localScale;
+		COIN_SCALE.x = COIN_X;
+		@global.BUTTON_SHOP.transform.GetChild(0).transform.Find("COIN").transform.localScale = COIN_SCALE;
 		@global.BUTTON_OPTIONS = @global.TITLE.transform.Find("BUTTON_OPTIONS").gameObject;
-		float _o_x_ = @global.BUTTON_OPTIONS.transform.GetChild(0).transform.Find("MESH").transform.localScale.x * @global.STRETCH_ASPECT;
-		Vector3 _o_scale_ = @global.BUTTON_OPTIONS.transform.GetChild(0).transform.Find("MESH").transform.localScale;
-		_o_scale_.x = _o_x_;
-		@global.BUTTON_OPTIONS.transform.GetChild(0).transform.Find("MESH").transform.localScale = _o_scale_;
+		float OPTIONS_X = @global.BUTTON_OPTIONS.transform.GetChild(0).transform.Find("MESH").transform.localScale.x * @global.STRETCH_ASPECT;
+		Vector3 OPTIONS_SCALE = @global.BUTTON_OPTIONS.transform.GetChild(0).transform.Find("MESH").transform.localScale;
+		OPTIONS_SCALE.x = OPTIONS_X;
+		@global.BUTTON_OPTIONS.transform.GetChild(0).transform.Find("MESH").transform.localScale = OPTIONS_SCALE;
 		@global.BUTTON_LEADERBOARDS = @global.TITLE.transform.Find("BUTTON_LEADERBOARDS").gameObject;
-		float _l_x_ = @global.BUTTON_LEADERBOARDS.transform.GetChild(0).transform.Find("MESH").transform.localScale.x * @global.STRETCH_ASPECT;
-		Vector3 _l_scale_ = @global.BUTTON_LEADERBOARDS.transform.GetChild(0).transform.Find("MESH").transform.localScale;
-		_l_scale_.x = _l_x_;
-		@global.BUTTON_LEADERBOARDS.transform.GetChild(0).transform.Find("MESH").transform.localScale = _l_scale_;
+		float LEADERBOARDS_X = @global.BUTTON_LEADERBOARDS.transform.GetChild(0).transform.Find("MESH").transform.localScale.x * @global.STRETCH_ASPECT;
+		Vector3 LEADERBOARDS_SCALE = @global.BUTTON_LEADERBOARDS.transform.GetChild(0).transform.Find("MESH").transform.localScale;
+		LEADERBOARDS_SCALE.x = LEADERBOARDS_X;
+		@global.BUTTON_LEADERBOARDS.transform.GetChild(0).transform.Find("MESH").transform.localScale = LEADERBOARDS_SCALE;
 		@global.BUTTON_STATS = @global.TITLE.transform.Find("BUTTON_STATS").gameObject;
-		float _s_x_ = @global.BUTTON_STATS.transform.GetChild(0).transform.Find("MEDAL").transform.localScale.x * @global.STRETCH_ASPECT;
-		Vector3 _s_scale_ = @global.BUTTON_STATS.transform.GetChild(0).transform.Find("MEDAL").transform.localScale;
-		_s_scale_.x = _s_x_;
-		@global.BUTTON_STATS.transform.GetChild(0).transform.Find("MEDAL").transform.localScale = _s_scale_;
+		float STATS_X = @global.BUTTON_STATS.transform.GetChild(0).transform.Find("MEDAL").transform.localScale.x * @global.STRETCH_ASPECT;
+		Vector3 STATS_SCALE = @global.BUTTON_STATS.transform.GetChild(0).transform.Find("MEDAL").transform.localScale;
+		STATS_SCALE.x = STATS_X;
+		@global.BUTTON_STATS.transform.GetChild(0).transform.Find("MEDAL").transform.localScale = STATS_SCALE;
 		@global.TITLE_BEST = @global.BUTTON_STATS.transform.GetChild(0).transform.Find("TEXT").gameObject;
 		((TextMesh)@global.TITLE_BEST.GetComponent(typeof(TextMesh))).text = "BEST: " + @global.TOP_SCORES[1].ToString();
 		((TextMesh)@global.TITLE_BEST.transform.GetChild(0).gameObject.GetComponent(typeof(TextMesh))).text = "BEST: " + @global.TOP_SCORES[1].ToString();
@@ -155,14 +155,14 @@ void  Start (){
 		// medal are faded to alpha 0.
 		if(@global.TOP_SCORES[1] == 0)
 		{
-			Color _ncolor_;
-			_ncolor_ = ((TextMesh)@global.TITLE_BEST.GetComponent(typeof(TextMesh))).color;
-			_ncolor_.a = 0;
-			((TextMesh)@global.TITLE_BEST.GetComponent(typeof(TextMesh))).color = _ncolor_;
-			Color _mncolor_;
-			_mncolor_ = ((TextMesh)@global.TITLE_BEST.transform.GetChild(0).gameObject.GetComponent(typeof(TextMesh))).color;
-			_mncolor_.a = 0;
-			((TextMesh)@global.TITLE_BEST.transform.GetChild(0).gameObject.GetComponent(typeof(TextMesh))).color = _mncolor_;
+			Color BEST_COLOR;
+			BEST_COLOR = ((TextMesh)@global.TITLE_BEST.GetComponent(typeof(TextMesh))).color;
+			BEST_COLOR.a = 0;
+			((TextMesh)@global.TITLE_BEST.GetComponent(typeof(TextMesh))).color = BEST_COLOR;
+			Color BEST_SHADOW_COLOR;
+			BEST_SHADOW_COLOR = ((TextMesh)@global.TITLE_BEST.transform.GetChild(0).gameObject.GetComponent(typeof(TextMesh))).color;
+			BEST_SHADOW_COLOR.a = 0;
+			((TextMesh)@global.TITLE_BEST.transform.GetChild(0).gameObject.GetComponent(typeof(TextMesh))).color = BEST_SHADOW_COLOR;
 			@global.TITLE_BEST_MEDAL.renderer.material.SetColor("_TintColor",new Color(0.5f,0.5f,0.5f,0));	
 		}
 		else
